@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Gestor_de_Contenidos
+{
+    public partial class frm_nueva_eleccion_unica : Form
+    {
+        /*
+         * ATRIBUTOS
+         */
+
+        // ITEM
+        ItemEleccion item;
+
+        // BOOLEAN
+        bool esEdicion;
+
+        /*
+         *  CONTRUCTOR
+         */
+        public frm_nueva_eleccion_unica()
+        {
+            InitializeComponent();
+        }
+        #region botones
+
+
+        private void btn_buscar_imagen_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                tb_imagen.Text = openFileDialog1.FileName;
+            }
+        }
+
+        private void btn_cancelar_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.Close();
+        }
+
+        private void btn_guardar_Click(object sender, EventArgs e)
+        {
+            // All three fields are required. tb_imagen is disabled, so it can only be filled
+            // through the browse button or setItem.
+            if (tb_imagen.Text.Equals("") || tb_text.Text.Equals("") || tb_nombre.Text.Equals(""))
+                lbl_rellena.Visible = true;
+            else
+            {
+                // The item is built only here. After Cancel, getItem returns null unless setItem
+                // was called first.
+                item = new ItemEleccion(tb_nombre.Text, tb_text.Text, tb_imagen.Text);
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                this.Close();
+            }
+        }
+        
+        /*
+         * GETTERS Y SETTERS
+         */
+        public ItemEleccion getItem()
+        {
+            return item;
+        }
+
+        public void setItem(ItemEleccion it)
+        {
+            item = it;
+            // Setting tb_imagen.Text fires tb_imagen_TextChanged, so the preview loads as soon as
+            // the item is set.
+            tb_imagen.Text = it.Imagen;
+            tb_nombre.Text = it.Nombre;
+            tb_text.Text = it.Texto;
+        }
+        #endregion
+
+        #region eventos
+
+        private void tb_imagen_TextChanged(object sender, EventArgs e)
+        {
+            if (tb_imagen.Text.Equals(""))
+                pb_imagen.Visible = false;
+            else
+            {
+                pb_imagen.Visible = true;
+                // The first load is replaced at once by a thumbnail of exactly the picture box
+                // size, 100x79, whatever the original aspect ratio.
+                pb_imagen.Image = Bitmap.FromFile(tb_imagen.Text);
+                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+            }
+        }
+
+        #endregion
+
+    }
+}
