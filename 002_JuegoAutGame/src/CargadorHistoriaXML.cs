@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using System.Windows.Forms;
 namespace Juego_AutGame
 {
     /// <summary>
@@ -12,9 +11,9 @@ namespace Juego_AutGame
     public class CargadorHistoriaXML
     {
         private string nombre_nivel, path_inicial;
-        private Dictionary<TreeNode, Nivel> diccionario;
+        private Dictionary<object, Nivel> diccionario;
 
-        public Dictionary<TreeNode, Nivel> Diccionario
+        public Dictionary<object, Nivel> Diccionario
         {
             get { return diccionario; }
         }
@@ -22,7 +21,7 @@ namespace Juego_AutGame
         public CargadorHistoriaXML(string nombre_nivel)
         {
             this.nombre_nivel = nombre_nivel;
-            diccionario = new Dictionary<TreeNode, Nivel>();
+            diccionario = new Dictionary<object, Nivel>();
             cargarPath();
         }
 
@@ -30,7 +29,7 @@ namespace Juego_AutGame
         {
             // Example: with nombre_nivel "Cuento", the path is
             // path_base\Historias\Cuento\index.xml.
-            path_inicial = Principal.path_base + @"\Historias\" + nombre_nivel + @"\index.xml";
+            path_inicial = Principal.path_base + "/Historias/" + nombre_nivel + "/index.xml";
         }
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace Juego_AutGame
             NivelEleccionLibre n;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             tipo = nec[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
@@ -131,7 +130,7 @@ namespace Juego_AutGame
             // propagates.
             try
             {
-                xmldocument.Load(path_siguiente + @"\index.xml");
+                xmldocument.Load(path_siguiente + "/index.xml");
             }
             catch (Exception)
             {
@@ -155,7 +154,7 @@ namespace Juego_AutGame
             NivelExplicacion ne;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             tipo = nec[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
@@ -193,7 +192,7 @@ namespace Juego_AutGame
             NivelEleccionUnica neu;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             tipo = nec[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
@@ -253,7 +252,7 @@ namespace Juego_AutGame
             NivelOrdenacion no;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             tipo = nec[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
@@ -302,7 +301,7 @@ namespace Juego_AutGame
             NivelColaboracion nc;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             tipo = nec[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
@@ -355,7 +354,7 @@ namespace Juego_AutGame
             NivelClasificacion c;
             string nombre, texto, fondo, tipo;
             XmlDocument xmldocument = new XmlDocument();
-            xmldocument.Load(path_xml + @"\index.xml");
+            xmldocument.Load(path_xml + "/index.xml");
             XmlNodeList nec = xmldocument.GetElementsByTagName("nivel");
 
             nombre = nec[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -428,7 +427,7 @@ namespace Juego_AutGame
             hs.Texto = texto;
 
             //obteniendo su hijo (si lo tiene) y su registro para mandarlo al cargador
-            string[] directorios = Directory.GetDirectories(Principal.path_base + @"\Historias\" + nombre + @"\");
+            string[] directorios = Directory.GetDirectories(Principal.path_base + "/Historias/" + nombre_nivel + "/");
             if (directorios.Length > 0)
             {
                 Nivel nivelAux = cargarSiguiente(directorios[0]);

@@ -27,11 +27,11 @@ namespace Juego_AutGame
         {
             if (tipo_nivel.Equals("Clasificador"))
             {
-                path_xml = Principal.path_base + "\\Clasificadores\\" + nombre_nivel + "\\index.xml";
+                path_xml = Principal.path_base + "/Clasificadores/" + nombre_nivel + "/index.xml";
             }
             if (tipo_nivel.Equals("Ordenacion"))
             {
-                path_xml = Principal.path_base + "\\Ordenadores\\" + nombre_nivel + "\\index.xml";
+                path_xml = Principal.path_base + "/Ordenadores/" + nombre_nivel + "/index.xml";
             }
         }
 

@@ -1,7 +1,6 @@
 #region namespace
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using Microsoft.Kinect;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

@@ -85,12 +85,12 @@ namespace Juego_AutGame
 
             try
             {
-                string[] ficheros = Directory.GetDirectories(Principal.path_base + "\\Historias\\");
+                string[] ficheros = Directory.GetDirectories(Principal.path_base + "/Historias/");
 
                 foreach (string file in ficheros)
                 {
                     // The last path segment is the folder name, which is what the loader receives.
-                    string[] partes = file.Split('\\');
+                    string[] partes = file.Split('\\', '/');
                     String name = partes[partes.Length - 1];
                     cr = new CargadorHistoriaXML(name);
                     NivelHistoriaSocial n = (NivelHistoriaSocial)cr.cargar();

@@ -73,11 +73,11 @@ namespace Juego_AutGame
                 // Each subfolder of Clasificadores is one level, and the folder name is the name
                 // passed to the loader. Any failure, including a bad cast or a load error, ends
                 // the loop, but levels already added are kept.
-                string[] directorios = System.IO.Directory.GetDirectories(Principal.path_base + "\\Clasificadores\\");
+                string[] directorios = System.IO.Directory.GetDirectories(Principal.path_base + "/Clasificadores/");
                 //Por cada uno de los directorios encaminados a los niveles, se cargaran los niveles y se crearan las entradas del menu para ellos
                 foreach (String directorio in directorios)
                 {
-                    string[] trozos_nombre = directorio.Split('\\');
+                    string[] trozos_nombre = directorio.Split('\\', '/');
                     string nombre_directorio = trozos_nombre[trozos_nombre.Length - 1];
 
                     cargador = new CargadorXML("Clasificador", nombre_directorio);
@@ -124,11 +124,11 @@ namespace Juego_AutGame
             {
                 // Same structure as cargarClasificacion, but it reads the Ordenadores folder and
                 // builds ordering screens.
-                string[] directorios = System.IO.Directory.GetDirectories(Principal.path_base + "\\Ordenadores\\");
+                string[] directorios = System.IO.Directory.GetDirectories(Principal.path_base + "/Ordenadores/");
                 //Por cada uno de los directorios encaminados a los niveles, se cargaran los niveles y se crearan las entradas del menu para ellos
                 foreach (String directorio in directorios)
                 {
-                    string[] trozos_nombre = directorio.Split('\\');
+                    string[] trozos_nombre = directorio.Split('\\', '/');
                     string nombre_directorio = trozos_nombre[trozos_nombre.Length - 1];
 
                     cargador = new CargadorXML("Ordenacion", nombre_directorio);

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using System.Windows.Forms; 
 using System.Xml;
 using System.IO;
 
@@ -71,8 +69,8 @@ namespace Juego_AutGame
 
             // The back buffer matches the primary screen, and screen layouts are computed as
             // fractions of these values.
-            ALTO_PANTALLA = Screen.PrimaryScreen.Bounds.Height;
-            ANCHO_PANTALLA = Screen.PrimaryScreen.Bounds.Width;                        
+            ALTO_PANTALLA = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height;
+            ANCHO_PANTALLA = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;                        
 
             graphics.PreferredBackBufferHeight = ALTO_PANTALLA;
             graphics.PreferredBackBufferWidth = ANCHO_PANTALLA;
@@ -89,11 +87,11 @@ namespace Juego_AutGame
             
             // The content folder sits at the root of the drive that holds the system folder, for
             // example C:\AutgameContenido\.
-            path_base = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            path_base = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
 
             if (!Directory.Exists(path_base + "AutgameContenido"))
                 Directory.CreateDirectory(path_base + "AutgameContenido");
-            path_base = path_base +"AutgameContenido\\";
+            path_base = path_base +"AutgameContenido/";
 
             if (!Directory.Exists(path_base + "Historias"))
                 Directory.CreateDirectory(path_base + "Historias");
@@ -117,7 +115,7 @@ namespace Juego_AutGame
             try
             {
             //coger los directorios
-            directorios = Directory.GetDirectories(path_base + "\\Pacientes\\");
+            directorios = Directory.GetDirectories(path_base + "/Pacientes/");
                 
                                     // Each folder name must be an integer patient Id with an
                                     // index.xml. The first failure ends the loop through the outer
@@ -125,7 +123,7 @@ namespace Juego_AutGame
                                     foreach (string directorio in directorios)
                                     {
                                         //Lo separamos por los \
-                                        string[] palabras = directorio.Split('\\');
+                                        string[] palabras = directorio.Split('\\', '/');
                                         //Coger el ultimo que es el id
                                         string palabra = palabras[palabras.Length - 1];
 
@@ -156,7 +154,7 @@ namespace Juego_AutGame
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.Load(path_base + "\\Pacientes\\" + id + "\\index.xml");
+            doc.Load(path_base + "/Pacientes/" + id + "/index.xml");
             XmlNodeList paciente_nodo = doc.GetElementsByTagName("paciente");
 
             nombre = paciente_nodo[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -291,7 +289,7 @@ namespace Juego_AutGame
         /// In-place Fisher-Yates shuffle. The same list is returned. Lists of 0 or 1 elements are
         /// unchanged.
         /// </summary>
-        public System.Collections.Generic.IList<T> AleatorizarLista<T>(System.Collections.Generic.IList<T> list){
+        public System.Collections.Generic.List<T> AleatorizarLista<T>(System.Collections.Generic.List<T> list){
            // A new time-seeded Random on each call, so two calls very close in time can produce
            // the same order.
            Random rng = new Random();
@@ -316,7 +314,7 @@ namespace Juego_AutGame
             {
                 //path donde creo el fichero.
                 string path_file_pasado;
-                path_file_pasado = path_base + "Pacientes\\" + pacientes[indice_paciente].Id + "\\";
+                path_file_pasado = path_base + "Pacientes/" + pacientes[indice_paciente].Id + "/";
 
                 try
                 {
