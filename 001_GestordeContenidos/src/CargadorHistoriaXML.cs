@@ -32,7 +32,7 @@ namespace Gestor_de_Contenidos
         private void cargarPath()
         {
             // Path_base is concatenated directly, so it must already end with a path separator.
-            this.path_inicial = frm_principal.getInstance().Path_base + "Historias\\" + this.nombre_nivel + "\\index.xml";
+            this.path_inicial = frm_principal.getInstance().Path_base + "Historias/" + this.nombre_nivel + "/index.xml";
         }
         public Nivel cargar()
         {
@@ -48,7 +48,7 @@ namespace Gestor_de_Contenidos
         private NivelEleccionLibre cargarEleccionLibre(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
 
             // Every attribute is required: a missing one makes GetNamedItem return null and the
@@ -132,7 +132,7 @@ namespace Gestor_de_Contenidos
                 // The argument may be a folder or the index.xml path itself; loading the folder's
                 // index.xml is tried first, and any failure falls back to loading the argument as
                 // a file path. If that also fails, its exception propagates to the caller.
-                xml_siguiente.Load(path_siguiente + "\\index.xml");
+                xml_siguiente.Load(path_siguiente + "/index.xml");
             }
             catch (Exception) {
                 xml_siguiente.Load(path_siguiente);
@@ -149,7 +149,7 @@ namespace Gestor_de_Contenidos
         private NivelExplicacion cargarExplicacion(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
             String tipo_fondo = nodosNivel[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
             String nombre = nodosNivel[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -182,7 +182,7 @@ namespace Gestor_de_Contenidos
         private NivelEleccionUnica cargarEleccionUnica(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
             String tipo_fondo = nodosNivel[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
             String nombre = nodosNivel[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -233,7 +233,7 @@ namespace Gestor_de_Contenidos
         private NivelOrdenacion cargarOrdenacion(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
             String tipo_fondo = nodosNivel[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
             String nombre = nodosNivel[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -281,7 +281,7 @@ namespace Gestor_de_Contenidos
         private NivelColaboracion cargarColaboracion(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
             String tipo_fondo = nodosNivel[0].Attributes.GetNamedItem("tipo_fondo").InnerText.Trim();
             String nombre = nodosNivel[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
@@ -326,7 +326,7 @@ namespace Gestor_de_Contenidos
         private NivelClasificacion cargarClasificador(TreeNode tnPadre, String path_xml)
         {
             XmlDocument xml = new XmlDocument();
-            xml.Load(path_xml + "\\index.xml");
+            xml.Load(path_xml + "/index.xml");
             XmlNodeList nodosNivel = xml.GetElementsByTagName("nivel");
             String nombre = nodosNivel[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
             String texto = nodosNivel[0].Attributes.GetNamedItem("texto").InnerText.Trim();
@@ -407,7 +407,7 @@ namespace Gestor_de_Contenidos
             nodo_raiz.Expand();
 
             //xml siguiente nivel
-            string[] directorios = Directory.GetDirectories(frm_principal.getInstance().Path_base + "Historias\\" + nombre + "\\");
+            string[] directorios = Directory.GetDirectories(frm_principal.getInstance().Path_base + "Historias/" + nombre + "/");
             if (directorios.Length > 0)
             {
                 Nivel nSig=cargarSiguiente(directorios[0],this.nodo_raiz);

@@ -25,7 +25,7 @@ namespace Gestor_de_Contenidos
 
         /// <summary>
         /// The type string picks the folder, e.g. "Ordenacion" with nombre_nivel "Formas" gives
-        /// Path_base + "Ordenadores\Formas\index.xml". Path_base must already end in a backslash.
+        /// Path_base + "Ordenadores/Formas/index.xml". Path_base must already end in a separator.
         /// With any other type string, path_xml stays null.
         /// </summary>
         private void cargarPath()
@@ -33,17 +33,17 @@ namespace Gestor_de_Contenidos
             if (tipo_nivel.Equals("Clasificador"))
             {
                 path_xml = frm_principal.getInstance().Path_base
-                    + "Clasificadores\\" + nombre_nivel + "\\index.xml";
+                    + "Clasificadores/" + nombre_nivel + "/index.xml";
             }
             if (tipo_nivel.Equals("Ordenacion"))
             {
                 path_xml = frm_principal.getInstance().Path_base
-                    + "Ordenadores\\" + nombre_nivel + "\\index.xml";
+                    + "Ordenadores/" + nombre_nivel + "/index.xml";
             }
             if (tipo_nivel.Equals("Historia Social"))
             {
                 path_xml = frm_principal.getInstance().Path_base
-                    + "Historias\\" + nombre_nivel + "\\index.xml";
+                    + "Historias/" + nombre_nivel + "/index.xml";
             }
         }
 

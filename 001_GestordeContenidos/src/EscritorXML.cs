@@ -56,12 +56,12 @@ namespace Gestor_de_Contenidos
         {
             if(nivel.GetType().Equals((new NivelMJOrdenacion()).GetType()))
             {
-                path_original = frm_principal.getInstance().Path_base + "Ordenadores\\" + nivel.Nombre;
+                path_original = frm_principal.getInstance().Path_base + "Ordenadores/" + nivel.Nombre;
                 return escribirMJOrdenacion();
             }
             else if(nivel.GetType().Equals((new NivelMJClasificacion()).GetType()))
             {
-                path_original = frm_principal.getInstance().Path_base + "Clasificadores\\" + nivel.Nombre;
+                path_original = frm_principal.getInstance().Path_base + "Clasificadores/" + nivel.Nombre;
                 return escribirMJClasificacion();
             }
             else
@@ -83,7 +83,7 @@ namespace Gestor_de_Contenidos
             Directory.CreateDirectory(path);
 
 
-            XmlTextWriter xmlW = new XmlTextWriter(path + "\\index.xml", System.Text.Encoding.UTF8);
+            XmlTextWriter xmlW = new XmlTextWriter(path + "/index.xml", System.Text.Encoding.UTF8);
             xmlW.WriteStartDocument(false);
             xmlW.Formatting = Formatting.Indented;
 
@@ -99,8 +99,8 @@ namespace Gestor_de_Contenidos
                     // The stored path keeps only the file name of the source, so two images with
                     // the same name in different folders end up as one file and the later copy
                     // overwrites the earlier.
-                    xmlW.WriteAttributeString("fondo", path_original + "\\" + nombreArchivo(nivelCasteado.Fondo));
-                    moverImagen(nivelCasteado.Fondo, path_original + "\\" + nombreArchivo(nivelCasteado.Fondo));
+                    xmlW.WriteAttributeString("fondo", path_original + "/" + nombreArchivo(nivelCasteado.Fondo));
+                    moverImagen(nivelCasteado.Fondo, path_original + "/" + nombreArchivo(nivelCasteado.Fondo));
                 }
                 else
                 {
@@ -115,8 +115,8 @@ namespace Gestor_de_Contenidos
                     xmlW.WriteAttributeString("tipo_fondo", "imagen");
                     // Stores the final path, not path_auxiliar, because editar renames the folder
                     // after writing.
-                    xmlW.WriteAttributeString("fondo", path_nuevo + "\\" + nombreArchivo(nivelCasteado.Fondo));
-                    moverImagen(nivelCasteado.Fondo, path_auxiliar + "\\" + nombreArchivo(nivelCasteado.Fondo));
+                    xmlW.WriteAttributeString("fondo", path_nuevo + "/" + nombreArchivo(nivelCasteado.Fondo));
+                    moverImagen(nivelCasteado.Fondo, path_auxiliar + "/" + nombreArchivo(nivelCasteado.Fondo));
                 }
                 else
                 {
@@ -132,13 +132,13 @@ namespace Gestor_de_Contenidos
                 xmlW.WriteAttributeString("nombre", iCATemp.Nombre);
                 if(!esEdicion)
                 {
-                    xmlW.WriteAttributeString("imagen", path_original + "\\" + nombreArchivo(iCATemp.Imagen));
-                    moverImagen(iCATemp.Imagen, path_original + "\\" + nombreArchivo(iCATemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_original + "/" + nombreArchivo(iCATemp.Imagen));
+                    moverImagen(iCATemp.Imagen, path_original + "/" + nombreArchivo(iCATemp.Imagen));
                 }
                 else
                 {
-                    xmlW.WriteAttributeString("imagen", path_nuevo + "\\" + nombreArchivo(iCATemp.Imagen));
-                    moverImagen(iCATemp.Imagen, path_auxiliar + "\\" + nombreArchivo(iCATemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_nuevo + "/" + nombreArchivo(iCATemp.Imagen));
+                    moverImagen(iCATemp.Imagen, path_auxiliar + "/" + nombreArchivo(iCATemp.Imagen));
                 }
                 xmlW.WriteAttributeString("texto", iCATemp.Texto);
                 xmlW.WriteEndElement();
@@ -153,13 +153,13 @@ namespace Gestor_de_Contenidos
                 xmlW.WriteAttributeString("nombre", iTemp.Nombre);
                 if (!esEdicion)
                 {
-                    xmlW.WriteAttributeString("imagen", path_original + "\\" + nombreArchivo(iTemp.Imagen));
-                    moverImagen(iTemp.Imagen, path_original + "\\" + nombreArchivo(iTemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_original + "/" + nombreArchivo(iTemp.Imagen));
+                    moverImagen(iTemp.Imagen, path_original + "/" + nombreArchivo(iTemp.Imagen));
                 }
                 else
                 {
-                    xmlW.WriteAttributeString("imagen", path_nuevo + "\\" + nombreArchivo(iTemp.Imagen));
-                    moverImagen(iTemp.Imagen, path_auxiliar + "\\" + nombreArchivo(iTemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_nuevo + "/" + nombreArchivo(iTemp.Imagen));
+                    moverImagen(iTemp.Imagen, path_auxiliar + "/" + nombreArchivo(iTemp.Imagen));
                 }
                 xmlW.WriteAttributeString("texto", iTemp.Texto);
                 // Items refer to their category by name, so category names must be unique within a
@@ -188,7 +188,7 @@ namespace Gestor_de_Contenidos
             Directory.CreateDirectory(path);
 
 
-            XmlTextWriter xmlW = new XmlTextWriter(path + "\\index.xml", System.Text.Encoding.UTF8);
+            XmlTextWriter xmlW = new XmlTextWriter(path + "/index.xml", System.Text.Encoding.UTF8);
             xmlW.WriteStartDocument(false);
             xmlW.Formatting = Formatting.Indented;
 
@@ -201,8 +201,8 @@ namespace Gestor_de_Contenidos
                 if (nivelCasteado.tieneImagenFondo())
                 {
                     xmlW.WriteAttributeString("tipo_fondo", "imagen");
-                    xmlW.WriteAttributeString("fondo", path_original + "\\" + nombreArchivo(nivelCasteado.Fondo));
-                    moverImagen(nivelCasteado.Fondo, path_original + "\\" + nombreArchivo(nivelCasteado.Fondo));
+                    xmlW.WriteAttributeString("fondo", path_original + "/" + nombreArchivo(nivelCasteado.Fondo));
+                    moverImagen(nivelCasteado.Fondo, path_original + "/" + nombreArchivo(nivelCasteado.Fondo));
                 }
                 else
                 {
@@ -215,8 +215,8 @@ namespace Gestor_de_Contenidos
                 if (nivelCasteado.tieneImagenFondo())
                 {
                     xmlW.WriteAttributeString("tipo_fondo", "imagen");
-                    xmlW.WriteAttributeString("fondo", path_nuevo + "\\" + nombreArchivo(nivelCasteado.Fondo));
-                    moverImagen(nivelCasteado.Fondo, path_auxiliar + "\\" + nombreArchivo(nivelCasteado.Fondo));
+                    xmlW.WriteAttributeString("fondo", path_nuevo + "/" + nombreArchivo(nivelCasteado.Fondo));
+                    moverImagen(nivelCasteado.Fondo, path_auxiliar + "/" + nombreArchivo(nivelCasteado.Fondo));
                 }
                 else
                 {
@@ -232,13 +232,13 @@ namespace Gestor_de_Contenidos
                 xmlW.WriteAttributeString("nombre", iTemp.Nombre);
                 if (!esEdicion)
                 {
-                    xmlW.WriteAttributeString("imagen", path_original + "\\" + nombreArchivo(iTemp.Imagen));
-                    moverImagen(iTemp.Imagen, path_original + "\\" + nombreArchivo(iTemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_original + "/" + nombreArchivo(iTemp.Imagen));
+                    moverImagen(iTemp.Imagen, path_original + "/" + nombreArchivo(iTemp.Imagen));
                 }
                 else
                 {
-                    xmlW.WriteAttributeString("imagen", path_nuevo + "\\" + nombreArchivo(iTemp.Imagen));
-                    moverImagen(iTemp.Imagen, path_auxiliar + "\\" + nombreArchivo(iTemp.Imagen));
+                    xmlW.WriteAttributeString("imagen", path_nuevo + "/" + nombreArchivo(iTemp.Imagen));
+                    moverImagen(iTemp.Imagen, path_auxiliar + "/" + nombreArchivo(iTemp.Imagen));
                 }
                 xmlW.WriteAttributeString("texto", iTemp.Texto);
                 // Posicion is stored as its decimal text.
@@ -330,12 +330,12 @@ namespace Gestor_de_Contenidos
         }
 
         /// <summary>
-        /// Returns the text after the last backslash, or the whole string when there is none.
+        /// Returns the text after the last separator, or the whole string when there is none.
         /// </summary>
         private String nombreArchivo(String p)
         {                               
             String r = p; 
-	        String[] tokens = r.Split('\\');
+	        String[] tokens = r.Split('\\', '/');
 	        String nombre = tokens[tokens.Length - 1];
 
 	        return nombre;
@@ -345,9 +345,9 @@ namespace Gestor_de_Contenidos
         {
             NivelMJClasificacion nivelCasteado = (NivelMJClasificacion)nivel;
 
-            path_nuevo = frm_principal.getInstance().Path_base + "Clasificadores\\" + nivelCasteado.Nombre;
-            path_auxiliar = frm_principal.getInstance().Path_base + "Clasificadores\\auxiliar";
-            path_original = frm_principal.getInstance().Path_base + "Clasificadores\\" + nombre_anterior;
+            path_nuevo = frm_principal.getInstance().Path_base + "Clasificadores/" + nivelCasteado.Nombre;
+            path_auxiliar = frm_principal.getInstance().Path_base + "Clasificadores/auxiliar";
+            path_original = frm_principal.getInstance().Path_base + "Clasificadores/" + nombre_anterior;
 
             escribirMJClasificacion();
             // Retries until the old folder is gone, since deletion can fail while files in it are
@@ -372,9 +372,9 @@ namespace Gestor_de_Contenidos
         {
             NivelMJOrdenacion nivelCasteado = (NivelMJOrdenacion)nivel;
 
-            path_nuevo = frm_principal.getInstance().Path_base + "Ordenadores\\" + nivelCasteado.Nombre;
-            path_auxiliar = frm_principal.getInstance().Path_base + "Ordenadores\\auxiliar";
-            path_original = frm_principal.getInstance().Path_base + "Ordenadores\\" + nombre_anterior;
+            path_nuevo = frm_principal.getInstance().Path_base + "Ordenadores/" + nivelCasteado.Nombre;
+            path_auxiliar = frm_principal.getInstance().Path_base + "Ordenadores/auxiliar";
+            path_original = frm_principal.getInstance().Path_base + "Ordenadores/" + nombre_anterior;
 
             escribirMJOrdenacion();
             do

@@ -58,5 +58,18 @@ namespace Gestor_de_Contenidos
             if (siguienteNivel != null)
                 siguienteNivel.escribirXML(esEdicion);
         }
+
+        /// <summary>
+        /// The story is the root of the folder chain, right under Historias.
+        /// </summary>
+        public override string obtenerRutaNivel()
+        {
+            return frm_principal.getInstance().Path_base + "Historias/" + nombre + "/";
+        }
+
+        public override string obtenerRutaEdicion()
+        {
+            return frm_principal.getInstance().Path_base + "Historias/" + frm_principal.getInstance().Nombre_despues_edicion + "/";
+        }
     }
 }

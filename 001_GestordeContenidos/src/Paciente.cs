@@ -50,12 +50,12 @@ namespace Gestor_de_Contenidos
             // The per-patient folder is named after id. The constructor never sets id, so unless
             // Id is assigned first, every patient is written to folder "0" and overwrites the
             // previous one.
-            if (!Directory.Exists(frm_principal.getInstance().Path_base + "Pacientes\\" + id))
+            if (!Directory.Exists(frm_principal.getInstance().Path_base + "Pacientes/" + id))
             {
-                Directory.CreateDirectory(frm_principal.getInstance().Path_base + "Pacientes\\" + id);
+                Directory.CreateDirectory(frm_principal.getInstance().Path_base + "Pacientes/" + id);
                 //crear el fichero
 
-                file = new XmlTextWriter(frm_principal.getInstance().Path_base + "Pacientes\\" + id + "\\index.xml", System.Text.Encoding.UTF8);
+                file = new XmlTextWriter(frm_principal.getInstance().Path_base + "Pacientes/" + id + "/index.xml", System.Text.Encoding.UTF8);
                 // WriteStartDocument(false) declares standalone="no" in the XML header.
                 file.WriteStartDocument(false);
                 file.Formatting = Formatting.Indented;
@@ -77,9 +77,9 @@ namespace Gestor_de_Contenidos
             else
             {
                 //Si el archivo existe se elimina y sustituye por el nuevo
-                File.Delete(frm_principal.getInstance().Path_base + "Pacientes\\" + id + "\\index.xml");
+                File.Delete(frm_principal.getInstance().Path_base + "Pacientes/" + id + "/index.xml");
 
-                file = new XmlTextWriter(frm_principal.getInstance().Path_base + "Pacientes\\" + id + "\\index.xml", System.Text.Encoding.UTF8);
+                file = new XmlTextWriter(frm_principal.getInstance().Path_base + "Pacientes/" + id + "/index.xml", System.Text.Encoding.UTF8);
                 file.WriteStartDocument(false);
                 file.Formatting = Formatting.Indented;
                 file.WriteStartElement("paciente");

@@ -167,15 +167,15 @@ namespace Gestor_de_Contenidos
 
         private System.Windows.Forms.Button btn_guardar;
         private System.Windows.Forms.Button btn_cancelar;
-        private System.Windows.Forms.Label lbl_rellena;
-        private System.Windows.Forms.TextBox tb_imagen;
-        private System.Windows.Forms.TextBox tb_text;
-        private System.Windows.Forms.TextBox tb_nombre;
+        protected System.Windows.Forms.Label lbl_rellena;
+        protected System.Windows.Forms.TextBox tb_imagen;
+        protected System.Windows.Forms.TextBox tb_text;
+        protected System.Windows.Forms.TextBox tb_nombre;
         private System.Windows.Forms.Button btn_buscar_imagen;
-        private System.Windows.Forms.Label label3;
+        protected System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        protected System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.PictureBox pb_imagen;
     }
 }

@@ -409,7 +409,7 @@ namespace Gestor_de_Contenidos
                 foreach (string dir in dirs)
                 {
                     path = dir;
-                    dividir = path.Split('\\');
+                    dividir = path.Split('\\', '/');
                     // The last path segment is the folder name, e.g. "C:\base\Historias\Viaje"
                     // gives "Viaje".
                     nombre = dividir[dividir.Length - 1];
@@ -427,7 +427,7 @@ namespace Gestor_de_Contenidos
                 foreach (string dir in dirs)
                 {
                     path = dir;
-                    dividir = path.Split('\\');
+                    dividir = path.Split('\\', '/');
                     nombre = dividir[dividir.Length - 1];
                     if (nombre.Equals(nombre_actual))
                     {

@@ -61,7 +61,7 @@ namespace Gestor_de_Contenidos
                 foreach (string directorio in System.IO.Directory.EnumerateDirectories(frm_principal.getInstance().Path_base + "Pacientes"))
                 {
                     // The last path segment is the folder name. Folder "0" is skipped.
-                    string[] splitDir = directorio.Split('\\');
+                    string[] splitDir = directorio.Split('\\', '/');
                     //El directorio 0 está siempre vacío, así que no lo tratamos
                     if (!splitDir[splitDir.Length - 1].Equals("0"))
                     {
@@ -70,7 +70,7 @@ namespace Gestor_de_Contenidos
                         // Each folder must hold an index.xml whose first paciente element carries
                         // the nombre, apellidos, id and fecha attributes. A missing file or
                         // attribute throws out of the load.
-                        doc.Load(directorio + "\\index.xml");
+                        doc.Load(directorio + "/index.xml");
                         XmlNodeList infoPaciente = doc.GetElementsByTagName("paciente");
                         string nombre = infoPaciente[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
                         string apellidos = infoPaciente[0].Attributes.GetNamedItem("apellidos").InnerText.Trim();
@@ -195,7 +195,7 @@ namespace Gestor_de_Contenidos
             {
                 // The folder is deleted at once, before any Guardar. Any failure is ignored and
                 // the patient stays out of the list.
-                System.IO.Directory.Delete(frm_principal.getInstance().Path_base + "Pacientes\\" + paciente.Id + "\\", true);
+                System.IO.Directory.Delete(frm_principal.getInstance().Path_base + "Pacientes/" + paciente.Id + "/", true);
             }
             catch (Exception)
             {

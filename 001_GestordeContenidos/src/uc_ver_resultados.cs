@@ -49,9 +49,9 @@ namespace Gestor_de_Contenidos {
             try {
                 // Each subfolder of "Pacientes" is one patient, and its folder name is the patient
                 // id.
-                String[] archivos = Directory.GetDirectories(frm_principal.getInstance().Path_base + "\\Pacientes\\");
+                String[] archivos = Directory.GetDirectories(frm_principal.getInstance().Path_base + "/Pacientes/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\');
+                    String[] aux = s.Split('\\', '/');
                     String numero = aux[aux.Length - 1];
                     // The folder named "0" is skipped because id 0 is already taken by the general
                     // patient added above; any other folder name that is not a number makes
@@ -68,7 +68,7 @@ namespace Gestor_de_Contenidos {
             // Setting XmlResolver to null keeps the loaded document from resolving external
             // resources such as DTDs or entities.
             xmlDoc.XmlResolver = null;
-            xmlDoc.Load(frm_principal.getInstance().Path_base + "\\Pacientes\\" + id + "\\index.xml");
+            xmlDoc.Load(frm_principal.getInstance().Path_base + "/Pacientes/" + id + "/index.xml");
             XmlNodeList nodeList = xmlDoc.GetElementsByTagName("paciente");
             // Only the first "paciente" element is read; a missing element or attribute throws,
             // which the caller's catch turns into an early stop of the patient scan.
@@ -112,9 +112,9 @@ namespace Gestor_de_Contenidos {
             // change does not duplicate sessions.
             mjos.Clear();
             try {
-                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "\\Pacientes\\" + p.Id + "\\");
+                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id + "/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\');
+                    String[] aux = s.Split('\\', '/');
                     String nombre = aux[aux.Length - 1];
                     // Session files are recognised by this substring in the file name; the name is
                     // then split on '-' with field 1 taken as the date and field 2 as the time, so
@@ -172,9 +172,9 @@ namespace Gestor_de_Contenidos {
         private void cargarMJC(Paciente p) {
             mjcs.Clear();
             try {
-                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "\\Pacientes\\" + p.Id +"\\");
+                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id +"/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\');
+                    String[] aux = s.Split('\\', '/');
                     String nombre = aux[aux.Length - 1];
                     if (nombre.Contains("Juego_AutGame.NivelMJClasificacion")){
                         String[] auxiliar = nombre.Split('-');
@@ -226,9 +226,9 @@ namespace Gestor_de_Contenidos {
         private void cargarHSPaciente(Paciente p){
             historias.Clear();
             try {
-                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "\\Pacientes\\" + p.Id + "\\");
+                String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id + "/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\');
+                    String[] aux = s.Split('\\', '/');
                     String nombre = aux[aux.Length - 1];
                     if(nombre.Contains("Juego_AutGame.NivelHistoriaSocial")){
                         String[] auxiliar = nombre.Split('-');

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace Gestor_de_Contenidos
+{
+    /// <summary>
+    /// One played ordering mini-game: its name, when it was played, and its records in the order
+    /// of the log.
+    /// </summary>
+    public class RegistroMJO
+    {
+        public string nombre_nivel;
+        public string fecha_juego;
+        public string hora_juego;
+        public List<RegistroItemOrden> registros;
+
+        public RegistroMJO(string nombre)
+        {
+            this.nombre_nivel = nombre;
+            this.registros = new List<RegistroItemOrden>();
+        }
+
+        public void anyadirRegistro(RegistroItemOrden registro)
+        {
+            registros.Add(registro);
+        }
+
+        /// <summary>
+        /// The results list shows the game by its name, and finds it again by that text.
+        /// </summary>
+        public override string ToString()
+        {
+            return nombre_nivel;
+        }
+    }
+}
