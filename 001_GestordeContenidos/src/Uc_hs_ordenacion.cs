@@ -473,9 +473,7 @@ namespace Gestor_de_Contenidos
                             sig.NivelAnterior = nivel;
                             frm_principal.getInstance().Dic_historia.Remove(treeNode);
                             frm_principal.getInstance().Dic_historia.Add(this.treeNode, this.nivel);
-                            // Nodes.Remove on the tree's root collection is called for a node that
-                            // is a child of this.treeNode.
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(nodoAux);
+                            nodoAux.Remove();
                             if (sig.GetType().Equals((new NivelExplicacion()).GetType()))
                             {
                                 TreeNode nod = new TreeNode(sig.Nombre + " (Exp)");

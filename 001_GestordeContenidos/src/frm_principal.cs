@@ -95,14 +95,16 @@ namespace Gestor_de_Contenidos
         }
 
         /// <summary>
-        /// Shows the new screen in place of the current one. Focus moves to the new screen before
-        /// the old one is taken away, so the old one's Leave saves what it was editing.
+        /// Shows the new screen in place of the current one. Focus goes to the old screen, then to
+        /// the new one before the old one is taken away, so the old one's Leave always runs and
+        /// saves what it was editing, even when the shared tree took the focus away with it.
         /// </summary>
         public void cambiarPantalla(uc_base pantalla)
         {
             uc_base anterior = pantalla_actual;
             pantalla_actual = pantalla;
             pantalla.Location = new Point(0, 0);
+            if (anterior != null) this.ActiveControl = anterior;
             this.Controls.Add(pantalla);
             this.ActiveControl = pantalla;
             if (anterior != null) this.Controls.Remove(anterior);

@@ -151,13 +151,9 @@ namespace Gestor_de_Contenidos
                     elibre.eliminarEleccion(item);
                     try
                     {
-                        foreach (var nn in actualTreeNode.Nodes)
-                        {
-                            TreeNode n = (TreeNode)nn;
-                            frm_principal.getInstance().Dic_historia.Remove(n);
-                        }
+                        this.eliminarNodos(actualTreeNode);
                         frm_principal.getInstance().Dic_historia.Remove(actualTreeNode);
-                        frm_principal.getInstance().Tv_histora.Nodes.Remove(actualTreeNode);
+                        actualTreeNode.Remove();
                     }
                     catch (Exception ex) { }
                     // A free-choice level left unimplemented after losing a choice is marked
@@ -183,9 +179,9 @@ namespace Gestor_de_Contenidos
                     // under the top node is removed before being added again, because
                     // Dictionary.Add throws on an existing key.
                     NivelHistoriaSocial hs = this.obtenerNHSrecursivamente(nivel.NivelAnterior);
-                    frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.TopNode);
-                    frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.TopNode, hs);
-                    frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.TopNode));
+                    frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.Nodes[0]);
+                    frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.Nodes[0], hs);
+                    frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.Nodes[0]));
                 }
             }
             else
@@ -200,7 +196,7 @@ namespace Gestor_de_Contenidos
                         // Dictionary entries for the whole subtree are removed while the nodes are
                         // still reachable from actualTreeNode.
                         this.eliminarNodos(actualTreeNode);
-                        frm_principal.getInstance().Tv_histora.Nodes.Remove(actualTreeNode);
+                        actualTreeNode.Remove();
                         try
                         {
                             frm_principal.getInstance().Dic_historia.Remove(actualTreeNode);
@@ -209,9 +205,9 @@ namespace Gestor_de_Contenidos
 
 
                         NivelHistoriaSocial hs = this.obtenerNHSrecursivamente(nivel.NivelAnterior);
-                        frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.TopNode);
-                        frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.TopNode, hs);
-                        frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.TopNode));
+                        frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.Nodes[0]);
+                        frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.Nodes[0], hs);
+                        frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.Nodes[0]));
 
                     }                  
                 }
@@ -227,12 +223,12 @@ namespace Gestor_de_Contenidos
                             // unbroken.
                             TreeNode primerNodo = actualTreeNode.FirstNode;
                             TreeNode padreNode = actualTreeNode.Parent;
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(actualTreeNode);
+                            actualTreeNode.Remove();
                             padreNode.Nodes.Add(primerNodo);
                             padreNode.Expand();
                         }
                         else
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(actualTreeNode);;
+                            actualTreeNode.Remove();
                         try
                         {
                             frm_principal.getInstance().Dic_historia.Remove(actualTreeNode);
@@ -243,9 +239,9 @@ namespace Gestor_de_Contenidos
                         nivel.NivelAnterior.SiguienteNivel = nivel.SiguienteNivel;
                         if(nivel.SiguienteNivel != null) nivel.SiguienteNivel.NivelAnterior = nivel.NivelAnterior;
                         NivelHistoriaSocial hs = this.obtenerNHSrecursivamente(nivel.NivelAnterior);
-                        frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.TopNode);
-                        frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.TopNode, hs);
-                        frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.TopNode));
+                        frm_principal.getInstance().Dic_historia.Remove(frm_principal.getInstance().Tv_histora.Nodes[0]);
+                        frm_principal.getInstance().Dic_historia.Add(frm_principal.getInstance().Tv_histora.Nodes[0], hs);
+                        frm_principal.getInstance().cambiarPantalla(new uc_nueva_hs(hs, frm_principal.getInstance().Tv_histora.Nodes[0]));
 
                     }
                 }
@@ -275,7 +271,7 @@ namespace Gestor_de_Contenidos
         /// This removes Dic_historia entries depth-first, children before their parent, and leaves
         /// the tree nodes untouched.
         /// </summary>
-        private void eliminarNodos(TreeNode treeNode)
+        protected void eliminarNodos(TreeNode treeNode)
         {
             if (treeNode.Nodes.Count == 0)
                 frm_principal.getInstance().Dic_historia.Remove(treeNode);

@@ -551,7 +551,7 @@ namespace Gestor_de_Contenidos
                             frm_principal.getInstance().Dic_historia.Add(treeNode, nivel);
                             // The node must be detached before it is added under a new parent,
                             // because a tree node can have only one parent at a time.
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(tn_auxiliar);
+                            tn_auxiliar.Remove();
 
                             //Para continuar por el nivel que nos hemos selecionado.
                             if (nuevoNivel.GetType().Equals(new NivelExplicacion().GetType()))

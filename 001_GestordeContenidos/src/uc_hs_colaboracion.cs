@@ -92,6 +92,8 @@ namespace Gestor_de_Contenidos
                     // last because the lookups before it still need the old name.
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = item_modificado.Imagen;
                     nivel.buscarItem(nombre_item_seleccionado).Texto = item_modificado.Texto;
+                    nivel.buscarItem(nombre_item_seleccionado).ImagenConstruida = item_modificado.ImagenConstruida;
+                    nivel.buscarItem(nombre_item_seleccionado).FrasePedir = item_modificado.FrasePedir;
                     nivel.buscarItem(nombre_item_seleccionado).Nombre = item_modificado.Nombre;
 
                     // The list is rebuilt without a sort, so rows follow the order of nivel.Items
@@ -264,7 +266,7 @@ namespace Gestor_de_Contenidos
                             // Removing a node from the view's root collection does nothing when
                             // the node is a child; it is detached from its parent when
                             // nodo.Nodes.Add reparents it.
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(treeNodo_aux);
+                            treeNodo_aux.Remove();
 
                             if (siguiente_nivel.GetType().Equals(new NivelExplicacion().GetType()))
                             {
@@ -646,6 +648,8 @@ namespace Gestor_de_Contenidos
                     ItemColaboracion item_modificado = item_colaboracion.getItem();
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = item_modificado.Imagen;
                     nivel.buscarItem(nombre_item_seleccionado).Texto = item_modificado.Texto;
+                    nivel.buscarItem(nombre_item_seleccionado).ImagenConstruida = item_modificado.ImagenConstruida;
+                    nivel.buscarItem(nombre_item_seleccionado).FrasePedir = item_modificado.FrasePedir;
                     nivel.buscarItem(nombre_item_seleccionado).Nombre = item_modificado.Nombre;
 
                     lv_items.Items.Clear();

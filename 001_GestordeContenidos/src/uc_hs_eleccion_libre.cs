@@ -135,7 +135,7 @@ namespace Gestor_de_Contenidos
                         if (nivel_historia.Equals(opcion.SiguienteNivel))
                         {
                             node = nod;
-                            frm_principal.getInstance().Dic_historia.Remove(nod);
+                            eliminarNodos(nod);
                         }
                     }
 

@@ -457,7 +457,7 @@ namespace Gestor_de_Contenidos
 
                             // nextNode is detached first because a tree node can belong to only
                             // one collection. Below, it is reattached under the new node.
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(nextNode);
+                            nextNode.Remove();
 
                             if ((nuevo_nivel.GetType()).Equals(new NivelExplicacion().GetType()))
                             {

@@ -573,7 +573,7 @@ namespace Gestor_de_Contenidos
                             frm_principal.getInstance().Dic_historia.Add(treeNode, nivel);
                             // Detaches the old next node so it can be re-parented under the new
                             // node. A TreeNode can belong to only one collection at a time.
-                            frm_principal.getInstance().Tv_histora.Nodes.Remove(siguienteNodo);
+                            siguienteNodo.Remove();
 
                             if (nivel_nuevo.GetType().Equals((new NivelExplicacion()).GetType()))
                             {

@@ -256,7 +256,7 @@ namespace Gestor_de_Contenidos
                                     // The old next node is detached here and then re-attached
                                     // below as the child of the inserted node. The tree depth
                                     // therefore mirrors the chain: root, new level, old level.
-                                    frm_principal.getInstance().Tv_histora.Nodes.Remove(new_node);
+                                    new_node.Remove();
                                     //dependiendo del tipo de nivel seleccionado, pasamos a un Nivel de menor jerarquía
                                     if (nnivel.GetType().Equals(new NivelExplicacion().GetType()))
                                     {

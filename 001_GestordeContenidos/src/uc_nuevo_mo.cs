@@ -308,6 +308,7 @@ namespace Gestor_de_Contenidos
                 lvi.SubItems.Add(item_aux.Posicion.ToString());
                 lv_items.Items.Add(lvi);
             }
+            ordenarItems();
         }
 
         private void guardarNuevoNivel()

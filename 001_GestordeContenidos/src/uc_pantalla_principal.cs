@@ -30,6 +30,7 @@ namespace Gestor_de_Contenidos
         /// </summary>
         private void uc_pantalla_principal_Load(object sender, EventArgs e)
         {
+            this.Size = Screen.PrimaryScreen.WorkingArea.Size;
             this.groupBox1.Top = (Screen.PrimaryScreen.WorkingArea.Height - this.groupBox1.Height) / 2;
             this.groupBox1.Left = (Screen.PrimaryScreen.WorkingArea.Width - this.groupBox1.Width) / 2;
 
