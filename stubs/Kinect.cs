@@ -1,14 +1,12 @@
 // Stand-in for the Kinect for Windows SDK 1.x (Microsoft.Kinect), a device these machines lack.
 // It holds only the members that the game's Kinect.cs calls. There is one sensor, always
 // connected; once started it raises AllFramesReady about 30 times a second with one tracked
-// skeleton whose two hands stand where the mouse pointer is, a plain grey 640x480 colour frame
-// and a 320x240 depth frame with no player pixels. The skeleton's points are projected onto the
+// skeleton whose joints stand where the mouse pointer is when they are read, a plain grey
+// 640x480 colour frame and a 320x240 depth frame with no player pixels. The skeleton's points are projected onto the
 // colour image by a pinhole camera, and the hands are placed so that Kinect.cs's own mapping of
 // the colour image onto the screen puts them under the pointer.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Threading;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -40,7 +38,19 @@ namespace Microsoft.Kinect
     public class Skeleton
     {
         public SkeletonTrackingState TrackingState;
-        public Dictionary<JointType, Joint> Joints = new Dictionary<JointType, Joint>();
+        public JointCollection Joints = new JointCollection();
+    }
+
+    /// <summary>
+    /// The player's joints. Every joint is tracked and stands where the mouse pointer is at the
+    /// moment it is read, so the hands follow the pointer on every frame the game draws.
+    /// </summary>
+    public class JointCollection
+    {
+        public Joint this[JointType jointType]
+        {
+            get { return new Joint { TrackingState = JointTrackingState.Tracked, Position = KinectSensor.puntoEnRaton() }; }
+        }
     }
 
     public class SkeletonStream
@@ -130,20 +140,28 @@ namespace Microsoft.Kinect
         public int ElevationAngle
         {
             get { return elevacion; }
-            set { elevacion = Math.Clamp(value, MinElevationAngle, MaxElevationAngle); }
+            set { elevacion = Math.Clamp(value, MinElevationAngle, MaxElevationAngle); emitirFrames(); }
         }
 
-        private Timer temporizador;
+        private bool arrancado;
+        private bool emitiendo;
+        private DateTime ultimoFrame;
 
+        /// <summary>
+        /// Frames are delivered on the game's own thread, from the calls it makes to the sensor
+        /// (the tilt it sets once started, and the mapping of the hands every frame), as soon as a
+        /// thirtieth of a second has passed since the last one: the game's handler draws into its
+        /// textures, which MonoGame only allows from that thread.
+        /// </summary>
         public void Start()
         {
-            if (temporizador == null) temporizador = new Timer(_ => emitirFrames(), null, 0, 33);
+            arrancado = true;
+            ultimoFrame = DateTime.MinValue;
         }
 
         public void Stop()
         {
-            if (temporizador != null) temporizador.Dispose();
-            temporizador = null;
+            arrancado = false;
         }
 
         public void Dispose() { Stop(); }
@@ -151,7 +169,17 @@ namespace Microsoft.Kinect
         private void emitirFrames()
         {
             EventHandler<AllFramesReadyEventArgs> manejador = AllFramesReady;
-            if (manejador != null) manejador(this, new AllFramesReadyEventArgs(new[] { esqueletoEnRaton() }));
+            if (!arrancado || emitiendo || manejador == null || (DateTime.Now - ultimoFrame).TotalMilliseconds < 33) return;
+            ultimoFrame = DateTime.Now;
+            emitiendo = true;
+            try
+            {
+                manejador(this, new AllFramesReadyEventArgs(new[] { new Skeleton { TrackingState = SkeletonTrackingState.Tracked } }));
+            }
+            finally
+            {
+                emitiendo = false;
+            }
         }
 
         /// <summary>
@@ -159,22 +187,18 @@ namespace Microsoft.Kinect
         /// the left, keeping its 4:3 ratio; the pointer is taken back through that placement to a
         /// colour pixel, and from there to a point of the player's plane.
         /// </summary>
-        internal static Skeleton esqueletoEnRaton()
+        internal static SkeletonPoint puntoEnRaton()
         {
             MouseState raton = Mouse.GetState();
             float ancho = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width * 6f / 8f;
             float px = (raton.X - GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 8f) * 640f / ancho;
             float py = raton.Y * 480f / (ancho * 3f / 4f);
-            SkeletonPoint punto = new SkeletonPoint { X = (px - 320f) * DISTANCIA / FOCAL, Y = (240f - py) * DISTANCIA / FOCAL, Z = DISTANCIA };
-
-            Skeleton esqueleto = new Skeleton { TrackingState = SkeletonTrackingState.Tracked };
-            foreach (JointType tipo in Enum.GetValues(typeof(JointType)))
-                esqueleto.Joints[tipo] = new Joint { TrackingState = JointTrackingState.Tracked, Position = punto };
-            return esqueleto;
+            return new SkeletonPoint { X = (px - 320f) * DISTANCIA / FOCAL, Y = (240f - py) * DISTANCIA / FOCAL, Z = DISTANCIA };
         }
 
         public ColorImagePoint MapSkeletonPointToColor(SkeletonPoint skeletonPoint, ColorImageFormat colorImageFormat)
         {
+            emitirFrames();
             return new ColorImagePoint
             {
                 X = (int)Math.Round(320f + skeletonPoint.X * FOCAL / skeletonPoint.Z),
