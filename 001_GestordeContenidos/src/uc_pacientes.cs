@@ -172,6 +172,8 @@ namespace Gestor_de_Contenidos
                 btn_guardar_cambios.Visible = false;
                 lbl_apellidos.Visible = false;
                 lbl_fecha.Visible = false;
+                dateTimePicker1.Visible = false;
+                label1.Visible = false;
                 lbl_nombre.Visible = false;
                 label2.Visible = false;
                 tb_apellidos.Visible = false;
@@ -222,6 +224,8 @@ namespace Gestor_de_Contenidos
                 btn_guardar_cambios.Visible = true;
                 lbl_apellidos.Visible = true;
                 lbl_fecha.Visible = true;
+                dateTimePicker1.Visible = true;
+                label1.Visible = true;
                 lbl_nombre.Visible = true;
                 label2.Visible = true;
                 tb_apellidos.Visible = true;
@@ -238,6 +242,8 @@ namespace Gestor_de_Contenidos
                 btn_guardar_cambios.Visible = false;
                 lbl_apellidos.Visible = false;
                 lbl_fecha.Visible = false;
+                dateTimePicker1.Visible = false;
+                label1.Visible = false;
                 lbl_nombre.Visible = false;
                 label2.Visible = false;
                 tb_apellidos.Visible = false;
