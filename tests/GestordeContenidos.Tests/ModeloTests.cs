@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using Gestor_de_Contenidos;
 using Xunit;
 
+// The tests share the manager's one main window and its story tree, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GestordeContenidos.Tests
 {
     /// <summary>
