@@ -16,18 +16,20 @@ namespace Gestor_de_Contenidos
         {
             this.Text = "Nuevo Item";
             label3.Text = "Frase:";
+            // A row under the image's, laid out like it.
+            int fila = tb_imagen.Top + (tb_imagen.Top - tb_text.Top);
             Label lbl_construida = new Label();
             lbl_construida.AutoSize = true;
-            lbl_construida.Location = new Point(40, 172);
+            lbl_construida.Location = new Point(label3.Left, fila);
             lbl_construida.Text = "Imagen construida:";
             tb_imagen_construida = new TextBox();
             tb_imagen_construida.Enabled = false;
-            tb_imagen_construida.Location = new Point(179, 169);
-            tb_imagen_construida.Size = new Size(207, 20);
+            tb_imagen_construida.Location = new Point(tb_imagen.Left, fila);
+            tb_imagen_construida.Size = tb_imagen.Size;
             Button btn_buscar_construida = new Button();
             btn_buscar_construida.Image = global::Gestor_de_Contenidos.Properties.Resources._16__Search_;
-            btn_buscar_construida.Location = new Point(404, 167);
-            btn_buscar_construida.Size = new Size(40, 24);
+            btn_buscar_construida.Location = new Point(tb_imagen.Right + 18, fila - 2);
+            btn_buscar_construida.Size = new Size(40, tb_imagen.Height + 4);
             btn_buscar_construida.Click += new EventHandler(btn_buscar_construida_Click);
             this.Controls.Add(lbl_construida);
             this.Controls.Add(tb_imagen_construida);
