@@ -89,10 +89,19 @@ namespace Microsoft.Kinect
         public int BytesPerPixel { get { return 4; } }
         public int PixelDataLength { get { return Width * Height * BytesPerPixel; } }
 
+        private static readonly byte[] gris = crearGris();
+
         /// <summary>Plain mid-grey BGRA pixels.</summary>
+        private static byte[] crearGris()
+        {
+            byte[] pixeles = new byte[640 * 480 * 4];
+            for (int i = 0; i < pixeles.Length; i++) pixeles[i] = (byte)(i % 4 == 3 ? 255 : 128);
+            return pixeles;
+        }
+
         public void CopyPixelDataTo(byte[] pixelData)
         {
-            for (int i = 0; i < PixelDataLength; i++) pixelData[i] = (byte)(i % 4 == 3 ? 255 : 128);
+            Buffer.BlockCopy(gris, 0, pixelData, 0, gris.Length);
         }
         public void Dispose() { }
     }
@@ -107,7 +116,7 @@ namespace Microsoft.Kinect
         /// <summary>Every sample lies 4 m away and belongs to no player.</summary>
         public void CopyPixelDataTo(short[] pixelData)
         {
-            for (int i = 0; i < Width * Height; i++) pixelData[i] = (short)(4000 << 3);
+            Array.Fill(pixelData, (short)(4000 << 3));
         }
         public void Dispose() { }
     }

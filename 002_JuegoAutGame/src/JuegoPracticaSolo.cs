@@ -32,14 +32,6 @@ namespace Juego_AutGame
         public override void LoadContent()
         {
 
-            // Input is read only once, during loading, so a cancel pressed later on this screen is
-            // not checked here.
-            input.Update();
-            if (input.MenuCancel)
-            {
-                Principal.kinect.pararKinect();
-                Principal.getInstance().cambiarPantalla(new PantallaMenuPrincipal());
-            }
             //Comprobar que la kinect se arranca
             if (!Principal.kinect.arrancarKinect())
                 Principal.getInstance().cambiarPantalla(new PantallaMenuPrincipal("Fallo con la Kinect. Revísala, por favor."));
@@ -63,6 +55,12 @@ namespace Juego_AutGame
         public override void Update(GameTime gameTime)
         {
             tiempo += gameTime.ElapsedGameTime.Milliseconds;
+            input.Update();
+            if (input.MenuCancel)
+            {
+                Principal.kinect.pararKinect();
+                Principal.getInstance().cambiarPantalla(new PantallaMenuPrincipal());
+            }
 
             base.Update(gameTime);
         }
