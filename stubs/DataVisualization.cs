@@ -81,7 +81,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void ResetAutoValues() { Invalidate(); }
 
         /// <summary>
-        /// Bars on the left two thirds, scaled to the largest value; the legend on the right.
+        /// Bars on the left half, scaled to the largest value; the legend on the right.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -92,7 +92,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (Series s in Series)
                 foreach (double y in s.Points) { maximo = Math.Max(maximo, y); barras++; }
 
-            int anchoBarras = Width * 2 / 3, alto = Height - 10;
+            int anchoBarras = Width / 2, alto = Height - 10;
             int anchoBarra = barras == 0 ? 0 : Math.Max(1, (anchoBarras - 10) / barras - 4);
             int x = 5;
             for (int i = 0; i < Series.Count; i++)
