@@ -189,6 +189,7 @@ namespace Gestor_de_Contenidos
             this.rb_fondo.TabStop = true;
             this.rb_fondo.Text = "Imagen";
             this.rb_fondo.UseVisualStyleBackColor = true;
+            this.rb_fondo.CheckedChanged += new System.EventHandler(this.rb_fondo_CheckedChanged);
             // 
             // tb_fondo
             // 

@@ -444,6 +444,18 @@ namespace Gestor_de_Contenidos
             return treeNode;
         }
 
+        /// <summary>
+        /// Switching background kind shows the matching preview and enables only the matching
+        /// picker, as in the other level screens.
+        /// </summary>
+        private void rb_fondo_CheckedChanged(object sender, EventArgs e)
+        {
+            pb_imagen.Visible = rb_fondo.Checked;
+            btn_buscar_imagen.Enabled = rb_fondo.Checked;
+            pb_color.Visible = !rb_fondo.Checked;
+            btn_selecciona_color.Enabled = !rb_fondo.Checked;
+        }
+
         private void btn_buscar_imagen_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
