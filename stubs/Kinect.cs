@@ -199,8 +199,9 @@ namespace Microsoft.Kinect
         internal static SkeletonPoint puntoEnRaton()
         {
             MouseState raton = Mouse.GetState();
-            float ancho = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width * 6f / 8f;
-            float px = (raton.X - GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 8f) * 640f / ancho;
+            int pantalla = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;
+            float ancho = pantalla * 6f / 8f;
+            float px = (raton.X - pantalla / 8f) * 640f / ancho;
             float py = raton.Y * 480f / (ancho * 3f / 4f);
             return new SkeletonPoint { X = (px - 320f) * DISTANCIA / FOCAL, Y = (240f - py) * DISTANCIA / FOCAL, Z = DISTANCIA };
         }

@@ -73,6 +73,24 @@ namespace Gestor_de_Contenidos
             tb_nombre.Text = it.Nombre;
             tb_text.Text = it.Texto;
         }
+
+        /// <summary>
+        /// Adds a labelled row under the image's, laid out like it, and returns its top; the item
+        /// dialogs that ask for one more field use it.
+        /// </summary>
+        protected int anyadirFila(string etiqueta, Control control)
+        {
+            int fila = tb_imagen.Top + (tb_imagen.Top - tb_text.Top);
+            Label lbl_fila = new Label();
+            lbl_fila.AutoSize = true;
+            lbl_fila.Location = new Point(label3.Left, fila);
+            lbl_fila.Text = etiqueta;
+            control.Location = new Point(tb_imagen.Left, fila);
+            control.Width = tb_imagen.Width;
+            this.Controls.Add(lbl_fila);
+            this.Controls.Add(control);
+            return fila;
+        }
         #endregion
 
         #region eventos

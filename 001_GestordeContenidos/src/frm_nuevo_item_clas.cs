@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Gestor_de_Contenidos
@@ -19,20 +18,11 @@ namespace Gestor_de_Contenidos
         private frm_nuevo_item_clas(List<ItemCategoria> categorias)
         {
             this.Text = "Nuevo Item";
-            // A row under the image's, laid out like it.
-            int fila = tb_imagen.Top + (tb_imagen.Top - tb_text.Top);
-            Label lbl_categoria = new Label();
-            lbl_categoria.AutoSize = true;
-            lbl_categoria.Location = new Point(label3.Left, fila);
-            lbl_categoria.Text = "Categoría:";
             cb_categoria = new ComboBox();
             cb_categoria.DropDownStyle = ComboBoxStyle.DropDownList;
-            cb_categoria.Location = new Point(tb_imagen.Left, fila);
-            cb_categoria.Width = tb_imagen.Width;
             cb_categoria.Items.AddRange(categorias.ToArray());
             if (categorias.Count > 0) cb_categoria.SelectedIndex = 0;
-            this.Controls.Add(lbl_categoria);
-            this.Controls.Add(cb_categoria);
+            anyadirFila("Categoría:", cb_categoria);
         }
 
         public new ItemClasificacion getItem()

@@ -16,23 +16,14 @@ namespace Gestor_de_Contenidos
         {
             this.Text = "Nuevo Item";
             label3.Text = "Frase:";
-            // A row under the image's, laid out like it.
-            int fila = tb_imagen.Top + (tb_imagen.Top - tb_text.Top);
-            Label lbl_construida = new Label();
-            lbl_construida.AutoSize = true;
-            lbl_construida.Location = new Point(label3.Left, fila);
-            lbl_construida.Text = "Imagen construida:";
             tb_imagen_construida = new TextBox();
             tb_imagen_construida.Enabled = false;
-            tb_imagen_construida.Location = new Point(tb_imagen.Left, fila);
-            tb_imagen_construida.Size = tb_imagen.Size;
+            int fila = anyadirFila("Imagen construida:", tb_imagen_construida);
             Button btn_buscar_construida = new Button();
             btn_buscar_construida.Image = global::Gestor_de_Contenidos.Properties.Resources._16__Search_;
             btn_buscar_construida.Location = new Point(tb_imagen.Right + 18, fila - 2);
             btn_buscar_construida.Size = new Size(40, tb_imagen.Height + 4);
             btn_buscar_construida.Click += new EventHandler(btn_buscar_construida_Click);
-            this.Controls.Add(lbl_construida);
-            this.Controls.Add(tb_imagen_construida);
             this.Controls.Add(btn_buscar_construida);
             this.FormClosing += new FormClosingEventHandler(frm_nuevo_item_colab_FormClosing);
         }
