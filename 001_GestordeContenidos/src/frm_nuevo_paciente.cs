@@ -27,6 +27,8 @@ namespace Gestor_de_Contenidos
         {
             if (tb_nombre.Text.Trim().Equals("") || tb_apellidos.Text.Trim().Equals(""))
                 lbl_rellena.Visible = true;
+            else if (dtp_fecha.Value.Date.CompareTo(DateTime.Today) > 0)
+                MessageBox.Show("La fecha debe ser menor que la fecha actual", "Fecha Incorrecta", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
                 paciente = new Paciente(tb_nombre.Text.Trim(), tb_apellidos.Text.Trim(), dtp_fecha.Value.Date);
@@ -69,11 +71,9 @@ namespace Gestor_de_Contenidos
             this.tb_nombre.Size = new Size(207, 20);
             this.tb_apellidos.Location = new Point(179, 88);
             this.tb_apellidos.Size = new Size(207, 20);
-            // A birth date cannot be in the future.
             this.dtp_fecha.Format = DateTimePickerFormat.Short;
             this.dtp_fecha.Location = new Point(179, 132);
             this.dtp_fecha.Size = new Size(207, 20);
-            this.dtp_fecha.MaxDate = DateTime.Today;
             this.lbl_rellena.AutoSize = true;
             this.lbl_rellena.Location = new Point(179, 166);
             this.lbl_rellena.Text = "Rellena todos los campos";

@@ -263,9 +263,8 @@ namespace Gestor_de_Contenidos
 
                             frm_principal.getInstance().Dic_historia.Remove(treeNode);
                             frm_principal.getInstance().Dic_historia.Add(treeNode, (Nivel)nivel);
-                            // Removing a node from the view's root collection does nothing when
-                            // the node is a child; it is detached from its parent when
-                            // nodo.Nodes.Add reparents it.
+                            // The node is detached from its parent first, because a tree node
+                            // can have only one parent; nodo.Nodes.Add reattaches it below.
                             treeNodo_aux.Remove();
 
                             if (siguiente_nivel.GetType().Equals(new NivelExplicacion().GetType()))

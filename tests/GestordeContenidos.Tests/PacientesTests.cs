@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Gestor_de_Contenidos;
 using Xunit;
 
@@ -68,6 +69,21 @@ namespace GestordeContenidos.Tests
             llamar(pantalla, "asignarIdentificador", nuevo);
 
             Assert.Equal(3, nuevo.Id);
+        }
+
+        [Fact]
+        public void ElDialogoDeNuevoPacienteAceptaUnaFechaTecleadaQuePasaPorUnDiaFuturo()
+        {
+            frm_nuevo_paciente dialogo = new frm_nuevo_paciente();
+            campo<TextBox>(dialogo, "tb_nombre").Text = "Luis";
+            campo<TextBox>(dialogo, "tb_apellidos").Text = "Gil";
+            // The day is typed first, so the picker holds a day after today for a moment.
+            DateTimePicker fecha = campo<DateTimePicker>(dialogo, "dtp_fecha");
+            fecha.Value = DateTime.Today.AddDays(8);
+            fecha.Value = new DateTime(2012, 11, 21);
+            llamar(dialogo, "btn_guardar_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new DateTime(2012, 11, 21), dialogo.getPaciente().Fecha_nacimiento);
         }
 
         private void registro(string juego, string nombre, string cuerpo)
