@@ -34,7 +34,8 @@ namespace Gestor_de_Contenidos
         /// <summary>
         /// Writes the level into the "auxiliar" folder, deletes the folder under nombre_anterior,
         /// then moves "auxiliar" to the folder for the current name. Returns false, writing
-        /// nothing, for level types other than ordering or classification.
+        /// nothing, for level types other than ordering or classification and when another level
+        /// already has the new name; also false when the old folder cannot be deleted.
         /// </summary>
         public bool editar(String nombre_anterior) {
             esEdicion = true;
@@ -255,8 +256,8 @@ namespace Gestor_de_Contenidos
 
         /// <summary>
         /// Copies an image to destino, or saves a shrunk copy when it is taller than 480 or wider
-        /// than 640. Any failure, such as an unreadable file, is swallowed and the image is simply
-        /// not written, while the XML still names it.
+        /// than 640. A failure, such as an unreadable file, is told to the user: the image is not
+        /// written, while the XML still names it.
         /// </summary>
         private void moverImagen(String fuente, String destino)
         {
@@ -283,7 +284,27 @@ namespace Gestor_de_Contenidos
 	        }
 	        catch(Exception ex)
 	        {
+                MessageBox.Show("No se ha podido copiar la imagen " + fuente, "Error copiando imagen", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Shows in caja a thumbnail of the image at ruta, sized to the box, and frees the one it
+        /// showed before. The file is released at once. A path that is missing or is not an image
+        /// leaves the box as it was.
+        /// </summary>
+        public static void cargarMiniatura(PictureBox caja, String ruta)
+        {
+            try
+            {
+                using (System.Drawing.Image imagen = System.Drawing.Image.FromFile(ruta))
+                {
+                    System.Drawing.Image anterior = caja.Image;
+                    caja.Image = imagen.GetThumbnailImage(caja.Width, caja.Height, null, IntPtr.Zero);
+                    if (anterior != null) anterior.Dispose();
+                }
+            }
+            catch (Exception) { }
         }
 
         /// <summary>
@@ -349,10 +370,15 @@ namespace Gestor_de_Contenidos
             path_auxiliar = frm_principal.getInstance().Path_base + "Clasificadores/auxiliar";
             path_original = frm_principal.getInstance().Path_base + "Clasificadores/" + nombre_anterior;
 
+            // A name already used by another level is refused before anything is written.
+            if (!path_nuevo.Equals(path_original) && Directory.Exists(path_nuevo))
+                return false;
             escribirMJClasificacion();
-            // Retries until the old folder is gone, since deletion can fail while files in it are
-            // still in use. If it keeps failing, this never returns. When the name is unchanged,
-            // path_original equals path_nuevo, so deleting it first lets the move succeed.
+            // Retries while the old folder is still there, since deletion can fail while files in
+            // it are in use; after ten tries the edit is given up and the level stays in
+            // "auxiliar". When the name is unchanged, path_original equals path_nuevo, so deleting
+            // it first lets the move succeed.
+            int intentos = 0;
             do
             {
                 try
@@ -360,9 +386,9 @@ namespace Gestor_de_Contenidos
                     Directory.Delete(path_original, true);
                 }
                 catch(Exception euex){}
-            }while(Directory.Exists(path_original));
-            // Throws if path_nuevo exists, for example when the new name is already used by
-            // another level.
+            }while(Directory.Exists(path_original) && ++intentos < 10);
+            if (Directory.Exists(path_original))
+                return false;
             Directory.Move(path_auxiliar, path_nuevo);
 
             return true;
@@ -376,7 +402,10 @@ namespace Gestor_de_Contenidos
             path_auxiliar = frm_principal.getInstance().Path_base + "Ordenadores/auxiliar";
             path_original = frm_principal.getInstance().Path_base + "Ordenadores/" + nombre_anterior;
 
+            if (!path_nuevo.Equals(path_original) && Directory.Exists(path_nuevo))
+                return false;
             escribirMJOrdenacion();
+            int intentos = 0;
             do
             {
                 try
@@ -384,7 +413,9 @@ namespace Gestor_de_Contenidos
                     Directory.Delete(path_original, true);
                 }
                 catch (Exception euex) { }
-            } while (Directory.Exists(path_original));
+            } while (Directory.Exists(path_original) && ++intentos < 10);
+            if (Directory.Exists(path_original))
+                return false;
             Directory.Move(path_auxiliar, path_nuevo);
 
             return true;

@@ -25,18 +25,11 @@ namespace Gestor_de_Contenidos
 
         public override void escribirXML(bool esEdicion)
         {
-            // Spins until the folder exists; a path that can never be created loops forever
-            // because errors are swallowed.
+            // Repeats until the folder exists; a path that cannot be created throws to the caller.
             String dir = obtenerRutaNivel();
             while (!Directory.Exists(dir))
             {
-                try
-                {
-                    Directory.CreateDirectory(dir);
-                }
-                catch (Exception)
-                {
-                }
+                Directory.CreateDirectory(dir);
             }
             // Each level writes its own index.xml in its folder, replacing any earlier file.
             XmlTextWriter escritor = new XmlTextWriter(dir + "index.xml", Encoding.UTF8);

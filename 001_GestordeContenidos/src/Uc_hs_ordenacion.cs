@@ -52,10 +52,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                // FromFile throws if the stored path is missing or is not an image. The full image
-                // is then replaced by a thumbnail sized to the picture box.
-                pb_imagen.Image = System.Drawing.Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new System.IntPtr());
+                // The preview is a thumbnail sized to the picture box; a stored path that is missing
+                // or is not an image leaves the box as it was.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -266,6 +265,11 @@ namespace Gestor_de_Contenidos
                 if (nuevoItem.ShowDialog() == DialogResult.OK)
                 {
                     ItemOrdenacion it = nuevoItem.getItem();
+                    if (!nombreAntiguo.Equals(it.Nombre) && nivel.buscarItem(it.Nombre) != null)
+                    {
+                        MessageBox.Show("El nombre de item ya existe", "Nombre Item ya existe", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
                     // Every lookup uses the old name, so Nombre has to be assigned last. Once it
                     // changes, buscarItem by the old name no longer finds the item.
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = it.Imagen;
@@ -283,6 +287,7 @@ namespace Gestor_de_Contenidos
                         i.SubItems.Add(item2.Posicion.ToString());
                         lv_items.Items.Add(i);
                     }
+                    ordenarItems();
 
                     this.hayCambios = true;
 
@@ -575,10 +580,9 @@ namespace Gestor_de_Contenidos
             else
             {
                 pb_imagen.Visible = true;
-                // This is set both by the browse button and by cargarPantalla. Loading throws for
-                // a path that is not a readable image.
-                pb_imagen.Image = System.Drawing.Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new System.IntPtr());
+                // This is set both by the browse button and by cargarPantalla. A path that is not a
+                // readable image leaves the preview as it was.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             this.hayCambios = true;
         }
@@ -638,6 +642,11 @@ namespace Gestor_de_Contenidos
                 if (nuevoItem.ShowDialog() == DialogResult.OK)
                 {
                     ItemOrdenacion it = nuevoItem.getItem();
+                    if (!nombreAntiguo.Equals(it.Nombre) && nivel.buscarItem(it.Nombre) != null)
+                    {
+                        MessageBox.Show("El nombre de item ya existe", "Nombre Item ya existe", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = it.Imagen;
                     nivel.buscarItem(nombre_item_seleccionado).Texto = it.Texto;
                     nivel.buscarItem(nombre_item_seleccionado).Nombre = it.Nombre;
@@ -651,6 +660,7 @@ namespace Gestor_de_Contenidos
                         i.SubItems.Add(item2.Posicion.ToString());
                         lv_items.Items.Add(i);
                     }
+                    ordenarItems();
                     this.hayCambios = true;
                 }
             }

@@ -161,7 +161,7 @@ namespace Gestor_de_Contenidos {
 			// openFileDialog1
 			// 
 			this.openFileDialog1.FileName = "openFileDialog1";
-			this.openFileDialog1.Filter = "|*.jpg|*.png|";
+			this.openFileDialog1.Filter = "Imagen JPG|*.jpg|Imagen PNG|*.png";
 			// 
 			// groupBox1
 			// 
@@ -402,10 +402,9 @@ namespace Gestor_de_Contenidos {
 				pb_imagen.Visible = false;
 			else {
 				pb_imagen.Visible = true;
-				pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-				// The image is replaced by a thumbnail the size of pb_imagen (100x79). A path that
-				// is not a readable image makes Image.FromFile throw.
-				pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, System.IntPtr.Zero);
+				// The preview is a thumbnail the size of pb_imagen (100x79). A path that is not a
+				// readable image leaves it as it was.
+				EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
 			}
 				
 		}

@@ -222,7 +222,7 @@ namespace Gestor_de_Contenidos
             // openFileDialog1
             // 
             this.openFileDialog1.FileName = "openFileDialog1";
-            this.openFileDialog1.Filter = "|*.jpg|*.png|";
+            this.openFileDialog1.Filter = "Imagen JPG|*.jpg|Imagen PNG|*.png";
             // 
             // pb_imagen
             // 

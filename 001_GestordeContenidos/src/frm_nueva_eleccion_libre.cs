@@ -338,10 +338,9 @@ namespace Gestor_de_Contenidos
             else
             {
                 pb_imagen.Visible = true;
-                // Image.FromFile throws if the path does not exist or is not a readable image.
-                pb_imagen.Image = Image.FromFile(tb_imagen.Text);
-                // Scales the preview to the picture box, which is 100 by 79 pixels.
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, System.IntPtr.Zero);
+                // Scales the preview to the picture box, which is 100 by 79 pixels. A path that does
+                // not exist or is not a readable image leaves the preview as it was.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_imagen.Text);
             }
         }
 

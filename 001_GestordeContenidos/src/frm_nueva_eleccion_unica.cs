@@ -102,10 +102,9 @@ namespace Gestor_de_Contenidos
             else
             {
                 pb_imagen.Visible = true;
-                // The first load is replaced at once by a thumbnail of exactly the picture box
-                // size, 100x79, whatever the original aspect ratio.
-                pb_imagen.Image = Bitmap.FromFile(tb_imagen.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                // The preview is a thumbnail of exactly the picture box size, 100x79, whatever the
+                // original aspect ratio.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_imagen.Text);
             }
         }
 

@@ -61,6 +61,8 @@ namespace Gestor_de_Contenidos
             label3.Text = label3.Text + " " + registro_nivel.nombre;
             cargarDatos();
             cargarCharts();
+            chart1.EndInit();
+            chart2.EndInit();
         }
 
         // 
@@ -83,8 +85,8 @@ namespace Gestor_de_Contenidos
                 var series = chart1.Series.Add(x[i]);
                 series.Points.Add(y[i]);
             }
-            // BeginInit is left open here and closed by EndInit in the navigation handlers; on
-            // first load it stays open.
+            // BeginInit is left open here and closed by EndInit in the Load and navigation
+            // handlers.
             chart1.BeginInit();
 
             x = new string[] { "Mano Derecha", "Mano Izquierda" };

@@ -52,6 +52,8 @@ namespace Gestor_de_Contenidos
             label1.Text = label1.Text + " " + juego.nombre_nivel + " jugado el " + juego.fecha_juego + " a las " + juego.hora_juego;
             cargarDatos();
             cargarCharts();
+            chart1.EndInit();
+            chart2.EndInit();
         }
 
         // 
@@ -69,7 +71,7 @@ namespace Gestor_de_Contenidos
                 var series = chart1.Series.Add(x[i]);
                 series.Points.Add(y[i]);
             }
-            // BeginInit is never paired with EndInit in this form.
+            // BeginInit is left open here and closed by EndInit in the Load handler.
             chart1.BeginInit();
 
             x = new string[] { "Mano Derecha", "Mano Izquierda" };

@@ -43,6 +43,8 @@ namespace Gestor_de_Contenidos
             cargarDatos();
             //Cargamos los datos en los charts
             cargarCharts();
+            chart1.EndInit();
+            chart2.EndInit();
         }
 
 
@@ -62,7 +64,8 @@ namespace Gestor_de_Contenidos
 
             }
 
-            // BeginInit is called after the series are added and no matching EndInit is shown.
+            // BeginInit is called after the series are added; the Load handler closes it with
+            // EndInit.
             chart1.BeginInit();
 
             //Mano usada en los items

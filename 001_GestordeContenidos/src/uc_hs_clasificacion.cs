@@ -47,8 +47,7 @@ namespace Gestor_de_Contenidos
                 pb_color.Visible = false;
                 // The file is loaded from the stored path and replaced by a thumbnail the size of
                 // the picture box, for example 100 by 79 pixels with the designer size.
-                pb_imagen.Image = System.Drawing.Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, IntPtr.Zero);
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -283,8 +282,7 @@ namespace Gestor_de_Contenidos
             {
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
-                pb_imagen.Image = System.Drawing.Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, IntPtr.Zero);
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -734,8 +732,7 @@ namespace Gestor_de_Contenidos
                 pb_imagen.Visible = true;
                 // A new path loads the image and shows its thumbnail at once. Choosing a file in
                 // the dialog reaches this through TextChanged.
-                pb_imagen.Image = System.Drawing.Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, IntPtr.Zero);
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             hayCambios = true;
         }

@@ -43,11 +43,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                // Image.FromFile keeps the file open until the image is disposed; the line below
-                // replaces the reference with a thumbnail sized to the picture box without
-                // disposing the full image.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                // The preview is a thumbnail sized to the picture box; the file itself is not kept
+                // open.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -88,6 +86,11 @@ namespace Gestor_de_Contenidos
                 if (item_colaboracion.ShowDialog() == DialogResult.OK)
                 {
                     ItemColaboracion item_modificado = item_colaboracion.getItem();
+                    if (!nombre_item_seleccionado.Equals(item_modificado.Nombre) && nivel.buscarItem(item_modificado.Nombre) != null)
+                    {
+                        MessageBox.Show("El nombre de item ya existe", "Nombre Item ya existe", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
                     // The item is looked up again by its old name for each field. Nombre is set
                     // last because the lookups before it still need the old name.
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = item_modificado.Imagen;
@@ -96,8 +99,8 @@ namespace Gestor_de_Contenidos
                     nivel.buscarItem(nombre_item_seleccionado).FrasePedir = item_modificado.FrasePedir;
                     nivel.buscarItem(nombre_item_seleccionado).Nombre = item_modificado.Nombre;
 
-                    // The list is rebuilt without a sort, so rows follow the order of nivel.Items
-                    // rather than the position column.
+                    // The list is rebuilt in the order of nivel.Items and then sorted by the
+                    // position column.
                     lv_items.Items.Clear();
                     ListViewItem item_lv;
                     foreach (ItemColaboracion item_nivel in nivel.Items)
@@ -106,6 +109,7 @@ namespace Gestor_de_Contenidos
                         item_lv.SubItems.Add(item_nivel.Posicion.ToString());
                         lv_items.Items.Add(item_lv);
                     }
+                    ordenarItems();
                     hayCambios = true;
                 }
             }
@@ -355,8 +359,7 @@ namespace Gestor_de_Contenidos
             if (item.Posicion > 1)
             {
                 // Row indices are taken from positions, so the list has to be sorted by position
-                // already. After an edit the list is rebuilt unsorted, and this can then touch the
-                // wrong rows.
+                // already; every rebuild of the list sorts it again.
                 ListViewItem item_lv1 = lv_items.Items[item.Posicion - 1];
                 ListViewItem item_lv2 = lv_items.Items[item.Posicion - 2];
 
@@ -553,10 +556,8 @@ namespace Gestor_de_Contenidos
             {
                 pb_imagen.Visible = true;
                 // Runs on every text change, and with the box disabled the only source is the file
-                // dialog. A file that cannot be decoded throws here, and the image loaded earlier
-                // is never disposed.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                // dialog. A file that cannot be decoded leaves the preview as it was.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             hayCambios = true;
         }
@@ -645,6 +646,11 @@ namespace Gestor_de_Contenidos
                 if (item_colaboracion.ShowDialog() == DialogResult.OK)
                 {
                     ItemColaboracion item_modificado = item_colaboracion.getItem();
+                    if (!nombre_item_seleccionado.Equals(item_modificado.Nombre) && nivel.buscarItem(item_modificado.Nombre) != null)
+                    {
+                        MessageBox.Show("El nombre de item ya existe", "Nombre Item ya existe", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
                     nivel.buscarItem(nombre_item_seleccionado).Imagen = item_modificado.Imagen;
                     nivel.buscarItem(nombre_item_seleccionado).Texto = item_modificado.Texto;
                     nivel.buscarItem(nombre_item_seleccionado).ImagenConstruida = item_modificado.ImagenConstruida;
@@ -659,6 +665,7 @@ namespace Gestor_de_Contenidos
                         item_lv.SubItems.Add(item_nivel.Posicion.ToString());
                         lv_items.Items.Add(item_lv);
                     }
+                    ordenarItems();
                     hayCambios = true;
                 }
             }

@@ -60,10 +60,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                // The full image is swapped for a thumbnail sized to the picture box; a path that
-                // does not exist makes Image.FromFile throw.
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new System.IntPtr());
+                // The preview is a thumbnail sized to the picture box; a path that does not exist
+                // leaves it empty.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -274,6 +273,7 @@ namespace Gestor_de_Contenidos
                                 {
                                     treeNode.Nodes.Remove(nod);
                                     node = nod;
+                                    break;
                                 }
                             }
 
@@ -428,8 +428,7 @@ namespace Gestor_de_Contenidos
             {
                 pb_imagen.Visible = true;
 
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new System.IntPtr());
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             hayCambios = true;
         }

@@ -44,8 +44,7 @@ namespace Gestor_de_Contenidos
                 pb_color.Visible = false;
                 // The preview shows a thumbnail sized to the picture box. The path comes from the
                 // step's stored background.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
 
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
@@ -590,8 +589,7 @@ namespace Gestor_de_Contenidos
             {
                 pb_imagen.Visible = true;
                 // Each new path reloads the preview as a thumbnail sized to the picture box.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             hayCambios = true;
         }

@@ -361,11 +361,9 @@ namespace Gestor_de_Contenidos
                 pb_color.Visible = false;
                 try
                 {
-                    // The file is loaded and then swapped for a thumbnail the size of the box.
-                    // Errors from a missing or unreadable path are swallowed, and whatever image
-                    // was there before is kept.
-                    pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                    pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                    // The preview is a thumbnail the size of the box. For a missing or unreadable
+                    // path, whatever image was there before is kept.
+                    EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 }
                 catch (Exception) { }
                 rb_fondo.Checked = true;
@@ -696,8 +694,7 @@ namespace Gestor_de_Contenidos
                 try
                 {
                     pb_imagen.Visible = true;
-                    pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                    pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, new IntPtr());
+                    EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 }
                 catch (Exception) { }
             }

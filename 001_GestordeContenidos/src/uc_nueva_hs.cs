@@ -413,7 +413,7 @@ namespace Gestor_de_Contenidos
                     // The last path segment is the folder name, e.g. "C:\base\Historias\Viaje"
                     // gives "Viaje".
                     nombre = dividir[dividir.Length - 1];
-                    if (nombre.Equals(nombre_actual))
+                    if (nombre.Equals(nombre_actual, StringComparison.OrdinalIgnoreCase))
                     {
                         MessageBox.Show("Existe una historia con el mismo nombre. Por favor, cambie el nombre",
                             "Historia Existente", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -429,7 +429,7 @@ namespace Gestor_de_Contenidos
                     path = dir;
                     dividir = path.Split('\\', '/');
                     nombre = dividir[dividir.Length - 1];
-                    if (nombre.Equals(nombre_actual))
+                    if (nombre.Equals(nombre_actual, StringComparison.OrdinalIgnoreCase))
                     {
                         MessageBox.Show("Existe una historia con el mismo nombre. Por favor, cambie el nombre",
                             "Historia Existente", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -323,8 +323,10 @@ namespace Gestor_de_Contenidos
             else
             {
                 EscritorXML escrib = new EscritorXML(nivel);
-                escrib.editar(nombre_antiguo_nivel);
-                frm_principal.getInstance().cambiarPantalla(new uc_nuevo_juego());
+                if (escrib.editar(nombre_antiguo_nivel))
+                    frm_principal.getInstance().cambiarPantalla(new uc_nuevo_juego());
+                else
+                    MessageBox.Show("Ya existe un nivel con ese nombre o el nivel anterior está en uso", "Nivel no guardado", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -347,11 +349,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                // Image.FromFile throws if the path does not exist or is not an image.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                // Shrinks the preview to the picture box size. GetThumbnailImage needs a null
-                // callback and a zero pointer here.
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, default(global::System.IntPtr));
+                // Shrinks the preview to the picture box size; a path that does not exist or is not
+                // an image leaves the preview empty.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -428,15 +428,13 @@ namespace Gestor_de_Contenidos
 
         private void tb_fondo_TextChanged(object sender, EventArgs e)
         {
-            // An empty path only hides the preview, so Image.FromFile is never called with an
-            // empty string.
+            // An empty path only hides the preview, so no image is loaded from an empty string.
             if (tb_fondo.Text.Equals(""))
                 pb_imagen.Visible = false;
             else
             {
                 pb_imagen.Visible = true;
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, default(global::System.IntPtr));
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
         }
 

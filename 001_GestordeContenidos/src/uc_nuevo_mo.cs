@@ -241,6 +241,11 @@ namespace Gestor_de_Contenidos
                 if(frm.ShowDialog() == DialogResult.OK)
                 {
                     ItemOrdenacion item_editado = frm.getItem();
+                    if (!nombre_antigo.Equals(item_editado.Nombre) && nivel.buscarItem(item_editado.Nombre) != null)
+                    {
+                        MessageBox.Show("El nombre de item ya existe", "Nombre Item ya existe", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
 
                     // Each lookup uses the old name, so the name must be copied last; once it
                     // changes, the lookup would no longer find the item.
@@ -258,6 +263,7 @@ namespace Gestor_de_Contenidos
                         lvi.SubItems.Add(item_aux.Posicion.ToString());
                         lv_items.Items.Add(lvi);
                     }
+                    ordenarItems();
                 }
             }
             
@@ -278,11 +284,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                // The stored background path is opened straight from disk; a missing file makes
-                // Image.FromFile throw.
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                // Scaled to the preview box size, e.g. 100 by 79 pixels.
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, IntPtr.Zero);
+                // Scaled to the preview box size, e.g. 100 by 79 pixels; a missing file leaves the
+                // preview empty.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -358,8 +362,10 @@ namespace Gestor_de_Contenidos
             {
                 EscritorXML escritor = new EscritorXML(nivel);
                 // Uses the name the level was loaded with, since the text box may hold a new one.
-                escritor.editar(nombre_antigo_nivel);
-                frm_principal.getInstance().cambiarPantalla(new uc_nuevo_juego());
+                if (escritor.editar(nombre_antigo_nivel))
+                    frm_principal.getInstance().cambiarPantalla(new uc_nuevo_juego());
+                else
+                    MessageBox.Show("Ya existe un nivel con ese nombre o el nivel anterior está en uso", "Nivel no guardado", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -381,7 +387,7 @@ namespace Gestor_de_Contenidos
 
         /// <summary>
         /// Fires on every change of the path, including one set from code; a path that is not a
-        /// readable image makes Image.FromFile throw.
+        /// readable image leaves the preview as it was.
         /// </summary>
         private void tb_fondo_TextChanged(object sender, EventArgs e)
         {
@@ -390,8 +396,7 @@ namespace Gestor_de_Contenidos
             else
             {
                 pb_imagen.Visible = true;
-                pb_imagen.Image = Image.FromFile(tb_fondo.Text);
-                pb_imagen.Image = pb_imagen.Image.GetThumbnailImage(pb_imagen.Width, pb_imagen.Height, null, IntPtr.Zero);
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
         }
 

@@ -195,13 +195,13 @@ namespace Gestor_de_Contenidos
             //Borrado de directorio del Paciente
             try
             {
-                // The folder is deleted at once, before any Guardar. Any failure is ignored and
-                // the patient stays out of the list.
+                // The folder is deleted at once, before any Guardar. A failure is told to the
+                // user; the patient stays out of the list.
                 System.IO.Directory.Delete(frm_principal.getInstance().Path_base + "Pacientes/" + paciente.Id + "/", true);
             }
             catch (Exception)
             {
-
+                MessageBox.Show("No se ha podido borrar la carpeta del paciente", "Error borrando paciente", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -51,12 +51,14 @@ namespace Gestor_de_Contenidos {
                 // id.
                 String[] archivos = Directory.GetDirectories(frm_principal.getInstance().Path_base + "/Pacientes/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\', '/');
-                    String numero = aux[aux.Length - 1];
-                    // The folder named "0" is skipped because id 0 is already taken by the general
-                    // patient added above; any other folder name that is not a number makes
-                    // Int32.Parse throw, and the catch then stops loading the remaining patients.
-                    if (!numero.Equals("0")) pacientes.Add(cargarPacienteXML(numero));
+                    try {
+                        String[] aux = s.Split('\\', '/');
+                        String numero = aux[aux.Length - 1];
+                        // The folder named "0" is skipped because id 0 is already taken by the general
+                        // patient added above; a folder whose name is not a number or whose file
+                        // cannot be read is skipped, and the remaining patients still load.
+                        if (!numero.Equals("0")) pacientes.Add(cargarPacienteXML(numero));
+                    } catch (Exception ) { }
                 }
             } catch (Exception ) { }
         }
@@ -71,7 +73,7 @@ namespace Gestor_de_Contenidos {
             xmlDoc.Load(frm_principal.getInstance().Path_base + "/Pacientes/" + id + "/index.xml");
             XmlNodeList nodeList = xmlDoc.GetElementsByTagName("paciente");
             // Only the first "paciente" element is read; a missing element or attribute throws,
-            // which the caller's catch turns into an early stop of the patient scan.
+            // and the caller then skips this patient.
             nombre = nodeList[0].Attributes.GetNamedItem("nombre").InnerText.Trim();
             apellidos = nodeList[0].Attributes.GetNamedItem("apellidos").InnerText.Trim();
             fechastr = nodeList[0].Attributes.GetNamedItem("fecha").InnerText.Trim();
@@ -114,26 +116,27 @@ namespace Gestor_de_Contenidos {
             try {
                 String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id + "/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\', '/');
-                    String nombre = aux[aux.Length - 1];
-                    // Session files are recognised by this substring in the file name; the name is
-                    // then split on '-' with field 1 taken as the date and field 2 as the time, so
-                    // a name with fewer than three '-' fields throws and the surrounding catch
-                    // ends the scan, dropping that file and every file not yet read.
-                    if (nombre.Contains("Juego_AutGame.NivelMJOrdenacion")){
-                        String[] auxiliar = nombre.Split('-');
-                        String hora = auxiliar[2];
-                        String fecha = auxiliar[1];
-                        RegistroMJO registro = cargarMJOXML(s);
-                        registro.fecha_juego = fecha;
-                        registro.hora_juego = hora;
-                        mjos.Add(registro);
-                    }
+                    try {
+                        String[] aux = s.Split('\\', '/');
+                        String nombre = aux[aux.Length - 1];
+                        // Session files are recognised by this substring in the file name; the name is
+                        // then split on '-' with field 1 taken as the date and field 2 as the time, so
+                        // a name with fewer than three '-' fields throws and only that file is
+                        // skipped.
+                        if (nombre.Contains("Juego_AutGame.NivelMJOrdenacion")){
+                            String[] auxiliar = nombre.Split('-');
+                            String hora = auxiliar[2];
+                            String fecha = auxiliar[1];
+                            RegistroMJO registro = cargarMJOXML(s);
+                            registro.fecha_juego = fecha;
+                            registro.hora_juego = hora;
+                            mjos.Add(registro);
+                        }
+                    } catch (Exception ) { }
                 }
             } catch (Exception ) { }
 
-            // Rows are added from whatever made it into the list before any exception, so a
-            // partial scan still shows the sessions read so far.
+            // Rows are added for every session file that could be read.
             foreach (RegistroMJO hs in mjos) {
                 ListViewItem item = new ListViewItem(hs.ToString());
                 item.SubItems.Add("Ordenacion");
@@ -174,17 +177,19 @@ namespace Gestor_de_Contenidos {
             try {
                 String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id +"/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\', '/');
-                    String nombre = aux[aux.Length - 1];
-                    if (nombre.Contains("Juego_AutGame.NivelMJClasificacion")){
-                        String[] auxiliar = nombre.Split('-');
-                        String hora = auxiliar[2];
-                        String fecha = auxiliar[1];
-                        RegistroMJC registro = cargarMJCXML(s);
-                        registro.fecha_juego = fecha;
-                        registro.hora_juego = hora;
-                        mjcs.Add(registro);
-                    }
+                    try {
+                        String[] aux = s.Split('\\', '/');
+                        String nombre = aux[aux.Length - 1];
+                        if (nombre.Contains("Juego_AutGame.NivelMJClasificacion")){
+                            String[] auxiliar = nombre.Split('-');
+                            String hora = auxiliar[2];
+                            String fecha = auxiliar[1];
+                            RegistroMJC registro = cargarMJCXML(s);
+                            registro.fecha_juego = fecha;
+                            registro.hora_juego = hora;
+                            mjcs.Add(registro);
+                        }
+                    } catch (Exception ) { }
                 }
             } catch (Exception ) { }
 
@@ -228,18 +233,20 @@ namespace Gestor_de_Contenidos {
             try {
                 String[] archivos = System.IO.Directory.GetFiles(frm_principal.getInstance().Path_base + "/Pacientes/" + p.Id + "/");
                 foreach (String s in archivos) {
-                    String[] aux = s.Split('\\', '/');
-                    String nombre = aux[aux.Length - 1];
-                    if(nombre.Contains("Juego_AutGame.NivelHistoriaSocial")){
-                        String[] auxiliar = nombre.Split('-');
-                        String hora = auxiliar[2];
-                        String fecha = auxiliar[1];
-                        RegistroHS registro = cargarHistoria(s);
+                    try {
+                        String[] aux = s.Split('\\', '/');
+                        String nombre = aux[aux.Length - 1];
+                        if(nombre.Contains("Juego_AutGame.NivelHistoriaSocial")){
+                            String[] auxiliar = nombre.Split('-');
+                            String hora = auxiliar[2];
+                            String fecha = auxiliar[1];
+                            RegistroHS registro = cargarHistoria(s);
 
-                        registro.fecha_juego = fecha;
-                        registro.hora_juego = hora;
-                        historias.Add(registro);
-                    }
+                            registro.fecha_juego = fecha;
+                            registro.hora_juego = hora;
+                            historias.Add(registro);
+                        }
+                    } catch (Exception ) { }
                 }
             } catch (Exception ) { }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Gestor_de_Contenidos;
 using Xunit;
@@ -55,6 +56,24 @@ namespace GestordeContenidos.Tests
             NivelHistoriaSocial hs = (NivelHistoriaSocial)cargador.cargar();
             Assert.Equal(nombre, hs.Nombre);
             return (NivelEleccionLibre)hs.SiguienteNivel.SiguienteNivel;
+        }
+
+        [Fact]
+        public void UnaHistoriaSinSitioParaSuCarpetaFallaEnVezDeQuedarseColgada()
+        {
+            historia();
+            string ocupado = principal.Path_base + "Historias/" + titulo;
+            File.WriteAllText(ocupado, "");
+            try
+            {
+                Task<Exception> guardado = Task.Run(() => Record.Exception(() => new frm_guardar_hs().guardar()));
+                Assert.True(guardado.Wait(10000));
+                Assert.IsAssignableFrom<IOException>(guardado.Result);
+            }
+            finally
+            {
+                File.Delete(ocupado);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Windows.Forms;
 using Gestor_de_Contenidos;
 using Xunit;
 
@@ -85,6 +86,37 @@ namespace GestordeContenidos.Tests
             Assert.Equal("Leche", editado.buscarItem("Desayunar").Texto);
             Assert.True(File.Exists(editado.Fondo), editado.Fondo);
             Assert.True(File.Exists(editado.buscarItem("Desayunar").Imagen));
+        }
+
+        [Fact]
+        public void EditarUnaOrdenacionConElNombreDeOtraNoTocaNingunaDeLasDos()
+        {
+            new EscritorXML(rutina()).escribir();
+            NivelMJOrdenacion otra = rutina();
+            otra.Nombre = nombre + "-2";
+            new EscritorXML(otra).escribir();
+
+            NivelMJOrdenacion nivel = (NivelMJOrdenacion)new CargadorXML("Ordenacion", nombre).carga();
+            nivel.Nombre = nombre + "-2";
+            Assert.False(new EscritorXML(nivel).editar(nombre));
+
+            Assert.Equal(3, ((NivelMJOrdenacion)new CargadorXML("Ordenacion", nombre).carga()).Items.Count);
+            Assert.True(File.Exists(path_base + "Ordenadores/" + nombre + "-2/index.xml"));
+        }
+
+        [Fact]
+        public void UnFondoTecleadoLetraALetraSoloSeMuestraCuandoLaRutaEsUnaImagen()
+        {
+            string ruta = imagen("fondo.png", 300, 200);
+            uc_nuevo_mc pantalla = new uc_nuevo_mc();
+            TextBox fondo = PacientesTests.campo<TextBox>(pantalla, "tb_fondo");
+            PictureBox vista = PacientesTests.campo<PictureBox>(pantalla, "pb_imagen");
+
+            fondo.Text = ruta.Substring(0, 1);
+            Assert.Null(vista.Image);
+            fondo.Text = ruta;
+            Assert.Equal(vista.Size, vista.Image.Size);
+            File.Delete(ruta);
         }
 
         [Fact]

@@ -31,12 +31,12 @@ namespace GestordeContenidos.Tests
             if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
         }
 
-        private static object llamar(object objeto, string metodo, params object[] argumentos)
+        internal static object llamar(object objeto, string metodo, params object[] argumentos)
         {
             return objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
         }
 
-        private static T campo<T>(object objeto, string nombre)
+        internal static T campo<T>(object objeto, string nombre)
         {
             return (T)objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
         }
