@@ -97,7 +97,7 @@ namespace Juego_AutGame
                 // number in the middle.
                 Principal.getInstance().spriteBatch.Draw(texture, rectangulo_ordenado, Color.White);
                 Principal.getInstance().spriteBatch.DrawString(spriteFont, itemOrdenacion.Posicion.ToString(),
-                    new Vector2(rectangulo_ordenado.X + rectangulo_ordenado.Width / 2, rectangulo_ordenado.Y + rectangulo_ordenado.Width / 2), Color.Black);
+                    new Vector2(rectangulo_ordenado.X + rectangulo_ordenado.Width / 2, rectangulo_ordenado.Y + rectangulo_ordenado.Height / 2), Color.Black);
             }
             Principal.getInstance().spriteBatch.End();
         }

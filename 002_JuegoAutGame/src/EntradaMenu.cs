@@ -41,7 +41,7 @@ namespace Juego_AutGame
         public Vector2 Posicion
         {
             get { return posicion; }
-            set { posicion = value; }
+            set { posicion = value; rectanguloEntrada.X = (int)value.X; rectanguloEntrada.Y = (int)value.Y; }
         }
         public Pantalla PantallaSiguiente
         {

@@ -752,9 +752,9 @@ namespace Juego_AutGame
                         int nColorBufferIndex = oPoint.X + (oPoint.Y + x) * nColorImageWidth; //Default vertical sense is from down to up, so we are seeking is in this way
                         for (int y = 0; y < nScaleSizeImage; y++)
                         {
-                            // Only the upper bound is checked; the block around a mapped point can
-                            // run past the end of the flag buffer.
-                            if (nColorBufferIndex < m_abIsUserPixel.Length)
+                            // The block around a mapped point can run past either end of the flag
+                            // buffer, so both bounds are checked.
+                            if (nColorBufferIndex >= 0 && nColorBufferIndex < m_abIsUserPixel.Length)
                             {
                                 m_abIsUserPixel[nColorBufferIndex] = true;
 

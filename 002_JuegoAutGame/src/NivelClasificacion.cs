@@ -129,8 +129,8 @@ namespace Juego_AutGame
         }
 
         /// <summary>
-        /// Items are moved to the edited category first. If removal ran first, they would be
-        /// reassigned to the first category instead.
+        /// Items are moved to the edited category, and the old category is then taken out of the
+        /// list directly, since borrarItemCategoria would move them on to the first category.
         /// </summary>
         internal void editarCategoria(ItemCategoria itemEditado, ItemCategoria item_no_editado)
         {
@@ -139,7 +139,7 @@ namespace Juego_AutGame
                 if (i.Categoria.Nombre == item_no_editado.Nombre)
                     i.Categoria = itemEditado;
             }
-            borrarItemCategoria(item_no_editado);
+            itemsCategorias.Remove(item_no_editado);
             anyadirItemCategoria(itemEditado);
         }
     }

@@ -109,8 +109,8 @@ namespace Juego_AutGame
         }
 
         /// <summary>
-        /// Items are repointed before the old category is removed, so borrarItemCategoria finds
-        /// none of them still attached to it.
+        /// Items are repointed to the edited category, and the old category is then taken out of
+        /// the list directly, since borrarItemCategoria would move them on to the first category.
         /// </summary>
         internal void editarCategoria(ItemCategoria itemEditado, ItemCategoria item_no_editado)
         {
@@ -119,7 +119,7 @@ namespace Juego_AutGame
                 if (i.Categoria.Nombre == item_no_editado.Nombre)
                     i.Categoria = itemEditado;
             }
-            borrarItemCategoria(item_no_editado);
+            itemsCategorias.Remove(item_no_editado);
             anyadirItemCategoria(itemEditado);
         }
     }

@@ -49,6 +49,7 @@ namespace Juego_AutGame
             {
                 Principal.kinect.pararKinect();
                 Principal.getInstance().cambiarPantalla(new PantallaMenuPrincipal("Fallo con la Kinect. Revísala, por favor."));      
+                return;
             }
             // Creates this story's log file and keeps its path.
             path_registro_fichero = Principal.getInstance().crearFicheroRegistro(nivelhs);

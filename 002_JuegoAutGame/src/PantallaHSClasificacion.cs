@@ -76,7 +76,7 @@ namespace Juego_AutGame
                 limiteIzdo = Principal.ANCHO_PANTALLA / 2 - holgura - tamañoCaja / 2 - tamañoCaja;
 
             if (numCategorias == 4)
-                limiteIzdo = Principal.ANCHO_PANTALLA / 2 - 2 * tamañoCaja - holgura / 2;
+                limiteIzdo = Principal.ANCHO_PANTALLA / 2 - 2 * tamañoCaja - 3 * holgura / 2;
 
             // Centres five boxes: with 800 wide and 120 boxes, 400 - 30 - 60 - 240 = 70, and the
             // row spans 70 to 730.

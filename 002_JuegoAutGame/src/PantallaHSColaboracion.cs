@@ -138,7 +138,7 @@ namespace Juego_AutGame
             if (cantidadCategorias == 3)
                 eje_X = (Principal.ANCHO_PANTALLA / 2) - (margen) - ((altura_caja) / 2) - altura_caja;
             if (cantidadCategorias == 4)
-                eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * altura_caja) - (margen / 2);
+                eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * altura_caja) - (3 * margen / 2);
             if (cantidadCategorias == 5)
                 eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * margen) - ((altura_caja) / 2) - (2 * altura_caja);
 
@@ -288,6 +288,7 @@ namespace Juego_AutGame
                 if (tiempo_en_mano > 1700)
                 {
                     tiempo_en_mano = 0;
+                    tiempo_desseleccion = 0;
 
                     // Elemento correcto
                     if (cajaItemSeleccionado.ItemColaboracion.Posicion == orden_actual)
@@ -307,6 +308,9 @@ namespace Juego_AutGame
                     return 2;
                 }
             }
+            // Away from its home spot the wait to drop the item starts again.
+            else
+                tiempo_desseleccion = 0;
 
             // Also returned in the middle of either wait.
             return 0;

@@ -77,7 +77,7 @@ namespace Juego_AutGame
             if (cantidadConstructores == 3)
                 eje_X = (Principal.ANCHO_PANTALLA / 2) - (margen) - ((altura_caja) / 2) - altura_caja;
             if (cantidadConstructores == 4)
-                eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * altura_caja) - (margen / 2);
+                eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * altura_caja) - (3 * margen / 2);
             if (cantidadConstructores == 5)
                 eje_X = (Principal.ANCHO_PANTALLA / 2) - (2 * margen) - ((altura_caja) / 2) - (2 * altura_caja);
 

@@ -68,7 +68,7 @@ namespace Juego_AutGame
             if (numeroItems == 3)
                 x = (Principal.ANCHO_PANTALLA / 2) - (margen) - (ancho/2) - ancho;
             if(numeroItems ==4)
-                x = (Principal.ANCHO_PANTALLA / 2) - (2*ancho) - (margen / 2);
+                x = (Principal.ANCHO_PANTALLA / 2) - (2*ancho) - (3 * margen / 2);
             if (numeroItems == 5)
                 x = (Principal.ANCHO_PANTALLA / 2) - (2*margen) - (ancho / 2)-(2*ancho);
 

@@ -74,7 +74,7 @@ namespace Juego_AutGame
                     x = Principal.ANCHO_PANTALLA / 2 - separacion - tam_box / 2 - tam_box;
                     break;
                 case 4:
-                    x = Principal.ANCHO_PANTALLA / 2 - 2 * tam_box - separacion / 2;
+                    x = Principal.ANCHO_PANTALLA / 2 - 2 * tam_box - 3 * separacion / 2;
                     break;
                 case 5:
                     x = Principal.ANCHO_PANTALLA / 2 - 2 * separacion - tam_box / 2 - 2 * tam_box;
@@ -207,9 +207,8 @@ namespace Juego_AutGame
                     frase = "¿Que hacemos en quinto lugar?";
                     break;
             }
-            // Centred using the width of the first question, not of frase, so longer or shorter
-            // questions are not exactly centred.
-            caja_frase_pregunta = new CajaTexto(spriteFont, frase, new Vector2((int)(Principal.ANCHO_PANTALLA / 2 - spriteFont.MeasureString(frase_pregunta).X / 2), (int)(Principal.ALTO_PANTALLA - 2 * spriteFont.MeasureString(frase_pregunta).Y) - Principal.ALTO_PANTALLA / 80));
+            // Centred using the width of the new question.
+            caja_frase_pregunta = new CajaTexto(spriteFont, frase, new Vector2((int)(Principal.ANCHO_PANTALLA / 2 - spriteFont.MeasureString(frase).X / 2), (int)(Principal.ALTO_PANTALLA - 2 * spriteFont.MeasureString(frase_pregunta).Y) - Principal.ALTO_PANTALLA / 80));
         }
 
         public override void Draw(GameTime gameTime)

@@ -56,7 +56,7 @@ namespace Juego_AutGame
         {
             // Milliseconds spent on this screen. This value is written as "tiempo" in every log
             // entry.
-            tiempo += gameTime.ElapsedGameTime.Milliseconds;    // actualizamos el tiempo que lleva transcurrido en la pantalla
+            tiempo += (int)gameTime.ElapsedGameTime.TotalMilliseconds;    // actualizamos el tiempo que lleva transcurrido en la pantalla
             
             input.Update();
             // Cancelling stops the sensor, returns to the HS menu and deletes the session log
@@ -95,7 +95,7 @@ namespace Juego_AutGame
                     // Collapses doubled backslashes stored in the level path into single ones
                     // before opening the file.
                     String path = nivel.Fondo.Replace("\\\\", "\\");
-                        using (var stream = new FileStream(path, FileMode.Open))
+                        using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                             fondo = Texture2D.FromStream(Principal.getInstance().GraphicsDevice, stream, 640, 480, true);
                             Principal.kinect.setFondo(fondo);                           // asignamos la textura de fondo del kinect
                 }
@@ -123,7 +123,7 @@ namespace Juego_AutGame
             try
             {
                 String path = p.Replace("\\\\", "\\");
-                using (var stream = new FileStream(path, FileMode.Open))
+                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                     textura = Texture2D.FromStream(Principal.getInstance().GraphicsDevice, stream, 320, 240, true);
             }
             catch (Exception e)

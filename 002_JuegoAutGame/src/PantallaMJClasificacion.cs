@@ -89,7 +89,7 @@ namespace Juego_AutGame
                     else
                         if (num == 4)
                         {
-                            origenX = Principal.ANCHO_PANTALLA / 2 - 2 * tamLado - separacionx / 2;
+                            origenX = Principal.ANCHO_PANTALLA / 2 - 2 * tamLado - 3 * separacionx / 2;
                         }
                         else
                             if (num == 5)
@@ -130,7 +130,7 @@ namespace Juego_AutGame
             {
                 // Collapses doubled backslashes that may come from the XML paths.
                 string path = p.Replace("\\\\", "\\");
-                using (var stream = new FileStream(path, FileMode.Open))
+                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     // A missing or unreadable image leaves the texture null instead of stopping
                     // the load.

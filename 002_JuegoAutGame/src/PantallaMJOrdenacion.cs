@@ -79,7 +79,7 @@ namespace Juego_AutGame
                 limiteIzdo = Principal.ANCHO_PANTALLA / 2 - holgura - tamañoCaja / 2 - tamañoCaja;
 
             if (numCategorias == 4)
-                limiteIzdo = Principal.ANCHO_PANTALLA / 2 - 2 * tamañoCaja - holgura / 2;
+                limiteIzdo = Principal.ANCHO_PANTALLA / 2 - 2 * tamañoCaja - 3 * holgura / 2;
 
             if (numCategorias == 5)
                 limiteIzdo = Principal.ANCHO_PANTALLA / 2 - 2 * holgura - tamañoCaja / 2 - 2 * tamañoCaja;
@@ -105,7 +105,7 @@ namespace Juego_AutGame
             try
             {
                 string path = p.Replace("\\\\", "\\");
-                using (var titleStream = new FileStream(path, FileMode.Open))
+                using (var titleStream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     // Scales the image to fit 320x240; any failure, including a missing file,
                     // leaves tex null.
@@ -214,9 +214,8 @@ namespace Juego_AutGame
                     nuevo_texto = "¿Que hacemos en quinto lugar?";
                     break;
             }
-            // Positions the box using the first question's width, so longer phrases are not
-            // re-centred.
-            caja_frase_pregunta = new CajaTexto(spriteFont, nuevo_texto, new Vector2((int)(Principal.ANCHO_PANTALLA / 2 - spriteFont.MeasureString(frase_pregunta).X / 2), (int)(Principal.ALTO_PANTALLA - (2 * spriteFont.MeasureString(frase_pregunta).Y)) - Principal.ALTO_PANTALLA / 80));
+            // Centred using the width of the new question.
+            caja_frase_pregunta = new CajaTexto(spriteFont, nuevo_texto, new Vector2((int)(Principal.ANCHO_PANTALLA / 2 - spriteFont.MeasureString(nuevo_texto).X / 2), (int)(Principal.ALTO_PANTALLA - (2 * spriteFont.MeasureString(frase_pregunta).Y)) - Principal.ALTO_PANTALLA / 80));
         }
 
         public override void Draw(GameTime gameTime)

@@ -93,7 +93,10 @@ namespace Juego_AutGame
                     string[] partes = file.Split('\\', '/');
                     String name = partes[partes.Length - 1];
                     cr = new CargadorHistoriaXML(name);
-                    NivelHistoriaSocial n = (NivelHistoriaSocial)cr.cargar();
+                    NivelHistoriaSocial n;
+                    // A story that cannot be read is left out, and the next ones still load.
+                    try { n = (NivelHistoriaSocial)cr.cargar(); }
+                    catch (Exception) { continue; }
                     niveles.Add(n);
 
                     

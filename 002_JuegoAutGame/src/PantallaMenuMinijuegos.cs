@@ -71,8 +71,8 @@ namespace Juego_AutGame
             try
             {
                 // Each subfolder of Clasificadores is one level, and the folder name is the name
-                // passed to the loader. Any failure, including a bad cast or a load error, ends
-                // the loop, but levels already added are kept.
+                // passed to the loader. A level that fails to load or is of another type is left
+                // out, and the next ones still load.
                 string[] directorios = System.IO.Directory.GetDirectories(Principal.path_base + "/Clasificadores/");
                 //Por cada uno de los directorios encaminados a los niveles, se cargaran los niveles y se crearan las entradas del menu para ellos
                 foreach (String directorio in directorios)
@@ -81,7 +81,9 @@ namespace Juego_AutGame
                     string nombre_directorio = trozos_nombre[trozos_nombre.Length - 1];
 
                     cargador = new CargadorXML("Clasificador", nombre_directorio);
-                    NivelMJClasificacion nivelActual = (NivelMJClasificacion)cargador.carga();
+                    NivelMJClasificacion nivelActual;
+                    try { nivelActual = (NivelMJClasificacion)cargador.carga(); }
+                    catch (Exception) { continue; }
                     niveles.Add(nivelActual);
                     if (primerNivel) //Si es primer nivel
                     {
@@ -132,7 +134,9 @@ namespace Juego_AutGame
                     string nombre_directorio = trozos_nombre[trozos_nombre.Length - 1];
 
                     cargador = new CargadorXML("Ordenacion", nombre_directorio);
-                    NivelMJOrdenacion nivelActual = (NivelMJOrdenacion)cargador.carga();
+                    NivelMJOrdenacion nivelActual;
+                    try { nivelActual = (NivelMJOrdenacion)cargador.carga(); }
+                    catch (Exception) { continue; }
                     niveles.Add(nivelActual);
                     if (primerNivel) //Si es primer nivel
                     {

@@ -39,9 +39,8 @@ namespace Juego_AutGame
                 try { File.Delete(path_registro_fichero); }
                 catch (Exception) { }
             }
-            // Milliseconds is the millisecond part only, so a frame longer than a second loses its
-            // whole seconds.
-            tiempo += gameTime.ElapsedGameTime.Milliseconds;
+            // Whole milliseconds of the frame, seconds included; the logs write this as an integer.
+            tiempo += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
             base.Update(gameTime);
         }
 
@@ -67,7 +66,7 @@ namespace Juego_AutGame
                 {
                     Texture2D tex;
                     string path = nivel.Fondo.Replace("\\\\", "\\");
-                    using (var titleStream = new FileStream(path, FileMode.Open))
+                    using (var titleStream = new FileStream(path, FileMode.Open, FileAccess.Read))
                     {
                         // If the image fails to load, the previous background stays in place.
                         tex = Texture2D.FromStream(Principal.getInstance().GraphicsDevice, titleStream, 640, 480, true);

@@ -118,8 +118,8 @@ namespace Juego_AutGame
             directorios = Directory.GetDirectories(path_base + "/Pacientes/");
                 
                                     // Each folder name must be an integer patient Id with an
-                                    // index.xml. The first failure ends the loop through the outer
-                                    // catch, so later folders are not loaded.
+                                    // index.xml. A folder that fails is skipped, and later
+                                    // folders still load.
                                     foreach (string directorio in directorios)
                                     {
                                         //Lo separamos por los \
@@ -128,7 +128,8 @@ namespace Juego_AutGame
                                         string palabra = palabras[palabras.Length - 1];
 
                                         //Si no es el paciente general lo cargamos en la lista.
-                                        if(!palabra.Equals("0")) pacientes.Add(cargarPacienteXML(palabra));
+                                        try { if(!palabra.Equals("0")) pacientes.Add(cargarPacienteXML(palabra)); }
+                                        catch (Exception) { }
 
                                     }
                 
