@@ -25,12 +25,9 @@ namespace Gestor_de_Contenidos
 
         public override void escribirXML(bool esEdicion)
         {
-            // Repeats until the folder exists; a path that cannot be created throws to the caller.
+            // A path that cannot be created throws to the caller.
             String dir = obtenerRutaNivel();
-            while (!Directory.Exists(dir))
-            {
-                Directory.CreateDirectory(dir);
-            }
+            Directory.CreateDirectory(dir);
             // Each level writes its own index.xml in its folder, replacing any earlier file.
             XmlTextWriter escritor = new XmlTextWriter(dir + "index.xml", Encoding.UTF8);
             escritor.WriteStartDocument(false);

@@ -359,13 +359,9 @@ namespace Gestor_de_Contenidos
                 tb_fondo.Text = nivel.Fondo;
                 pb_imagen.Visible = true;
                 pb_color.Visible = false;
-                try
-                {
-                    // The preview is a thumbnail the size of the box. For a missing or unreadable
-                    // path, whatever image was there before is kept.
-                    EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
-                }
-                catch (Exception) { }
+                // The preview is a thumbnail the size of the box. For a missing or unreadable
+                // path, whatever image was there before is kept.
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
                 rb_fondo.Checked = true;
                 rb_color.Checked = false;
                 btn_buscar_imagen.Enabled = true;
@@ -691,12 +687,8 @@ namespace Gestor_de_Contenidos
             if (this.tb_fondo.Text.Equals("")) pb_imagen.Visible = false;
             else
             {
-                try
-                {
-                    pb_imagen.Visible = true;
-                    EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
-                }
-                catch (Exception) { }
+                pb_imagen.Visible = true;
+                EscritorXML.cargarMiniatura(pb_imagen, tb_fondo.Text);
             }
             // This runs for every change to the path, including programmatic ones such as the file
             // dialog and loading the screen.
